@@ -18,7 +18,6 @@ using strange.extensions.injector.api;
 using Assets.Scripts.Service.Ad.Interfaces;
 using Assets.Scripts.Enum;
 using Assets.Scripts.View.Menu;
-using Assets.Scripts.Util.Manager;
 using Assets.Scripts.Service.InHouse;
 
 namespace Assets.Scripts.View.End

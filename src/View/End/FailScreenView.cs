@@ -3,7 +3,6 @@
  * FailScreenEvent on its own dispatcher for FailScreenMediator.
  */
 using Assets.Scripts.Event;
-using Assets.Scripts.Util.Manager;
 using strange.extensions.mediation.impl;
 using UnityEngine;
 using UnityEngine.UI;

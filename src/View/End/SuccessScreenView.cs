@@ -8,7 +8,6 @@
 using Assets.Scripts.Core.UI.Animation;
 using Assets.Scripts.Data.Model;
 using Assets.Scripts.Event;
-using Assets.Scripts.Util.Manager;
 using strange.extensions.mediation.impl;
 using UnityEngine;
 using System.Collections.Generic;

@@ -7,7 +7,6 @@
  */
 using Assets.Scripts.Event;
 using Assets.Scripts.Model;
-using Assets.Scripts.Util.Manager;
 using Assets.Scripts.Config;
 using JetBrains.Annotations;
 using UnityEngine;

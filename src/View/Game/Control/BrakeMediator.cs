@@ -7,7 +7,6 @@
  */
 using Assets.Scripts.Event;
 using Assets.Scripts.Model;
-using Assets.Scripts.Util.Manager;
 using JetBrains.Annotations;
 using UnityEngine;
 using Assets.Scripts.Enum;

@@ -6,7 +6,6 @@
  */
 using Assets.Scripts.Config;
 using Assets.Scripts.Event;
-using Assets.Scripts.Util.Manager;
 using strange.extensions.mediation.impl;
 using UnityEngine;
 using UnityEngine.EventSystems;
