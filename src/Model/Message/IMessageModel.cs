@@ -1,0 +1,6 @@
+namespace Assets.Scripts.Model.Message
+{
+    public interface IMessageModel
+    {
+    }
+}

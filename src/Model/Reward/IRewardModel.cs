@@ -1,0 +1,9 @@
+namespace Assets.Scripts.Model.Reward
+{
+    public interface IRewardModel
+    {
+        RewardUserData UserData { get; set; }
+        void LoadData();
+        void RecordSession();
+    }
+}

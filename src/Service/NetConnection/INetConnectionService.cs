@@ -1,0 +1,9 @@
+namespace Assets.Scripts.Service.NetConnection
+{
+    public interface INetConnectionService
+    {
+        bool Available { get; }
+        void Init(bool auto = false);
+        void Check();
+    }
+}

@@ -1,0 +1,6 @@
+namespace Assets.Scripts.Service.Social
+{
+    public interface ISocialService
+    {
+    }
+}
