@@ -1,0 +1,7 @@
+namespace Assets.Scripts.Entity
+{
+    public enum RouteLineViewEvent
+    {
+        AnimationEnd
+    }
+}

@@ -1,0 +1,8 @@
+namespace Assets.Scripts.Enum
+{
+    public enum CameraMode
+    {
+        Follow,
+        Top
+    }
+}

@@ -1,0 +1,10 @@
+namespace Assets.Scripts.Enum
+{
+    public enum FailType
+    {
+        Stuck,
+        Fuel,
+        Exploded,
+        Fall
+    }
+}

@@ -1,0 +1,10 @@
+namespace Assets.Scripts.Enum
+{
+    public enum GameState
+    {
+        NotStarted,
+        Playing,
+        Pause,
+        Completed
+    }
+}

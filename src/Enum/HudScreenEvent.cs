@@ -1,0 +1,9 @@
+namespace Assets.Scripts.Enum
+{
+    public enum HudScreenEvent
+    {
+        ChangeCamera,
+        Pause,
+        Settings
+    }
+}

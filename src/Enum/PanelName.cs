@@ -1,0 +1,11 @@
+namespace Assets.Scripts.Enum
+{
+    public enum PanelName
+    {
+        TryLaterWarning,
+        NoConnectionWarning,
+        QuitAppInfo,
+        GameOver,
+        RateUs
+    }
+}

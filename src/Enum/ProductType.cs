@@ -1,0 +1,7 @@
+namespace Assets.Scripts.Enum
+{
+    public enum ProductType
+    {
+        Checkpoint
+    }
+}

@@ -1,0 +1,8 @@
+namespace Assets.Scripts.Event
+{
+    public enum BackEndEvent
+    {
+        LoggedIn,
+        DataReady
+    }
+}

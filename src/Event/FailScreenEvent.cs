@@ -1,0 +1,10 @@
+namespace Assets.Scripts.Event
+{
+    public enum FailScreenEvent
+    {
+        Retry,
+        Upgrade,
+        MainMenu,
+        Settings
+    }
+}

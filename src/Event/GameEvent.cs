@@ -1,0 +1,33 @@
+namespace Assets.Scripts.Event
+{
+    public enum GameEvent
+    {
+        Inited,
+        SaveGame,
+        LoadGarage,
+        LoadLevel,
+        LoadCar,
+        CarLoaded,
+        VehicleChanged,
+        CheckCamera,
+        ChangeCamera,
+        StartLevel,
+        StartTime,
+        StopTime,
+        Retry,
+        Restart,
+        Pause,
+        Resume,
+        Quit,
+        Forward,
+        Reverse,
+        Brake,
+        CheckPoint,
+        CoinChanged,
+        Failed,
+        Success,
+        LevelUnlocked,
+        PlayAudio,
+        StopAudio
+    }
+}

@@ -1,0 +1,11 @@
+namespace Assets.Scripts.Event
+{
+    public enum PauseScreenEvent
+    {
+        Resume,
+        Retry,
+        MainMenu,
+        Settings,
+        ExtraSettings
+    }
+}

@@ -1,0 +1,11 @@
+namespace Assets.Scripts.Event
+{
+    public enum ScreenEvent
+    {
+        ChangeScreen,
+        OpenPanel,
+        ShowLoader,
+        HideLoader,
+        RateUsClosed
+    }
+}

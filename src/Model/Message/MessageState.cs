@@ -1,0 +1,8 @@
+namespace Assets.Scripts.Model.Message
+{
+    public enum MessageState
+    {
+        Unread,
+        Read
+    }
+}

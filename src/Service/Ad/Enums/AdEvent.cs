@@ -1,0 +1,9 @@
+namespace Assets.Scripts.Service.Ad.Enums
+{
+    public enum AdEvent
+    {
+        ShowRewardedAd,
+        AdOpening,
+        AdClosed
+    }
+}

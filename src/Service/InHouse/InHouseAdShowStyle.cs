@@ -1,0 +1,8 @@
+namespace Assets.Scripts.Service.InHouse
+{
+    public enum InHouseAdShowStyle
+    {
+        Serial,
+        Random
+    }
+}

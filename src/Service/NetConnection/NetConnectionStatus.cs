@@ -1,0 +1,8 @@
+namespace Assets.Scripts.Service.NetConnection
+{
+    public enum NetConnectionStatus
+    {
+        NotReachable,
+        Reachable
+    }
+}

@@ -1,0 +1,7 @@
+namespace Assets.Scripts.Service.Tracking
+{
+    public enum TrackingCategory
+    {
+        Ad
+    }
+}

@@ -1,0 +1,8 @@
+namespace Assets.Scripts.View.Menu
+{
+    public enum ShopType
+    {
+        Car,
+        Upgrade
+    }
+}
