@@ -20,7 +20,6 @@ namespace strange.extensions.command.api
     public interface ICommandBinder
     {
         ICommandBinding Bind(object evt);
-        void Unbind(object evt);
     }
 }
 
@@ -85,12 +84,10 @@ namespace strange.extensions.command.impl
             return binding;
         }
 
-        public void Unbind(object evt) => _bindings.Remove(evt);
-
         public void ReactTo(IEvent e)
         {
             if (!_bindings.TryGetValue(e.type, out var binding)) return;
-            if (binding.IsOnce) Unbind(e.type);
+            if (binding.IsOnce) _bindings.Remove(e.type);
             if (binding.Sequence) Run(binding.Commands, 0, e);
             else foreach (var type in binding.Commands) Run(new List<Type> { type }, 0, e);
         }

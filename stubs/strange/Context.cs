@@ -16,7 +16,7 @@ using UnityEngine;
 
 namespace strange.extensions.context.api
 {
-    public enum ContextKeys { CONTEXT, CONTEXT_VIEW, CONTEXT_DISPATCHER, CROSS_CONTEXT_DISPATCHER }
+    public enum ContextKeys { CONTEXT_VIEW, CONTEXT_DISPATCHER }
 
     public enum ContextEvent { START }
 

@@ -34,7 +34,6 @@ namespace strange.extensions.dispatcher.eventdispatcher.api
         void AddListener(object evt, EmptyCallback callback);
         void RemoveListener(object evt, EventCallback callback);
         void RemoveListener(object evt, EmptyCallback callback);
-        bool HasListener(object evt, EventCallback callback);
     }
 }
 
@@ -61,7 +60,6 @@ namespace strange.extensions.dispatcher.eventdispatcher.impl
         public void AddListener(object evt, EmptyCallback callback) => Add(evt, callback);
         public void RemoveListener(object evt, EventCallback callback) => Remove(evt, callback);
         public void RemoveListener(object evt, EmptyCallback callback) => Remove(evt, callback);
-        public bool HasListener(object evt, EventCallback callback) => _listeners.TryGetValue(evt, out var l) && l.Contains(callback);
 
         private void Add(object evt, Delegate callback)
         {

@@ -4,7 +4,6 @@
 // OnRegister. When the view is destroyed its mediator gets OnRemove.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using strange.extensions.context.impl;
 using strange.extensions.dispatcher.eventdispatcher.api;
 using strange.extensions.injector.api;
@@ -29,17 +28,16 @@ namespace strange.extensions.mediation.impl
 {
     public class View : MonoBehaviour
     {
-        public bool autoRegisterWithContext = true;
-        public bool registeredWithContext { get; set; }
+        internal bool registeredWithContext;
 
         protected virtual void Awake()
         {
-            if (autoRegisterWithContext && !registeredWithContext) Bubble(true);
+            if (!registeredWithContext) Bubble(true);
         }
 
         protected virtual void Start()
         {
-            if (autoRegisterWithContext && !registeredWithContext) Bubble(true);
+            if (!registeredWithContext) Bubble(true);
         }
 
         protected virtual void OnDestroy() => Bubble(false);
@@ -64,7 +62,6 @@ namespace strange.extensions.mediation.impl
 
     public class Mediator : MonoBehaviour
     {
-        public virtual void PreRegister() { }
         public virtual void OnRegister() { }
         public virtual void OnRemove() { }
     }
@@ -87,6 +84,7 @@ namespace strange.extensions.mediation.impl
     public class MediationBinder : IMediationBinder
     {
         private readonly Dictionary<Type, MediationBinding> _bindings = new Dictionary<Type, MediationBinding>();
+        private readonly Dictionary<View, Mediator> _mediators = new Dictionary<View, Mediator>();
         private readonly IInjectionBinder _injector;
 
         public MediationBinder(IInjectionBinder injector) => _injector = injector;
@@ -107,18 +105,15 @@ namespace strange.extensions.mediation.impl
             var extra = new Dictionary<Type, object> { [view.GetType()] = view };
             if (binding.Abstraction != null) extra[binding.Abstraction] = view;
             _injector.Inject(mediator, extra);
-            mediator.PreRegister();
+            _mediators[view] = mediator;
             mediator.OnRegister();
         }
 
         public void Remove(View view)
         {
-            if (!_bindings.TryGetValue(view.GetType(), out var binding) || binding.MediatorType == null) return;
-            foreach (var mediator in view.gameObject.GetComponentsInChildren<Mediator>().Where(m => m.gameObject == view.gameObject && m.GetType() == binding.MediatorType))
-            {
-                mediator.OnRemove();
-                UnityEngine.Object.Destroy(mediator);
-            }
+            if (!_mediators.Remove(view, out var mediator)) return;
+            mediator.OnRemove();
+            UnityEngine.Object.Destroy(mediator);
         }
     }
 }
