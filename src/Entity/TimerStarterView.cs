@@ -11,7 +11,7 @@ using UnityEngine;
 
 namespace Assets.Scripts.Entity
 {
-    public class TimerStarterView : View
+    public class TimerStarterView : strange.extensions.mediation.impl.View
     {
         private bool reached;
 

@@ -10,7 +10,7 @@ using UnityEngine;
 
 namespace Assets.Scripts.Entity
 {
-    public class TimerStopperView : View
+    public class TimerStopperView : strange.extensions.mediation.impl.View
     {
         private bool reached;
 

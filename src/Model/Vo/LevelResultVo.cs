@@ -6,9 +6,9 @@ namespace Assets.Scripts.Model.Vo
     [Serializable]
     public class LevelResultVo
     {
-        public LevelResultVo(int levelIndex)
+        public LevelResultVo(int index)
         {
-            Index = levelIndex;
+            Index = index;
         }
 
         public int Index { get; set; }

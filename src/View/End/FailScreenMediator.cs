@@ -6,7 +6,6 @@
  * them again. Each button handler dispatches a navigation event and destroys this game object, and
  * OnRemove then detaches every listener.
  */
-using Assets.Scripts.Controller.Advertisement;
 using Assets.Scripts.Event;
 using Assets.Scripts.Model;
 using Assets.Scripts.Service.Ad.Enums;

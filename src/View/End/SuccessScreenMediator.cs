@@ -11,7 +11,6 @@ using Assets.Scripts.Model;
 using UnityEngine;
 using System;
 using SmartLocalization;
-using Assets.Scripts.Controller.Advertisement;
 using Assets.Scripts.Service.Ad.Enums;
 using System.Collections;
 using strange.extensions.context.api;

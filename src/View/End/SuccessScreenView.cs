@@ -6,7 +6,6 @@
  * become SuccessScreenEvents.
  */
 using Assets.Scripts.Core.UI.Animation;
-using Assets.Scripts.Data.Model;
 using Assets.Scripts.Event;
 using strange.extensions.mediation.impl;
 using UnityEngine;
