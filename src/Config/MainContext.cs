@@ -161,6 +161,7 @@ namespace Assets.Scripts.Config
             commandBinder.Bind(GameEvent.LoadGarage).To<LoadGarageCommand>();
             commandBinder.Bind(GameEvent.SaveGame).To<SaveCommand>();
             commandBinder.Bind(GameEvent.StartLevel).To<StartLevelCommand>();
+            commandBinder.Bind(GameEvent.CheckCamera).To<CheckCameraCommand>();
 
             // ShowRewardedAd and AdClosed work as a pair: the first records the reward type on the
             // game model, and the second reads it when the ad closes to pay out.

@@ -14,6 +14,8 @@ namespace Assets.Scripts.Model
         List<LevelResultVo> Results { get; set; }
         Dictionary<int, VehicleStateVo> VehicleMap { get; set; }
         RewardUserData RewardData { get; set; }
+        bool HasCash(int amount);
+        bool CashOut(int amount);
         bool CashIn(int amount);
         void AddVehicle(VehicleStateVo status);
         VehicleStateVo GetVehicleById(int id);

@@ -8,6 +8,7 @@ namespace Assets.Scripts.Model
     public interface IVehicleModel
     {
         VehicleVo CurrentVehicle { get; }
+        List<VehicleVo> Vehicles { get; }
         GameObject Vehicle { get; set; }
         Dictionary<string, AssetBundle> BundleMap { get; }
         CameraMode CameraMode { get; set; }

@@ -1,8 +1,9 @@
 /*
- * Holds the vehicle table read from Resources/Data (rows of id,name after a header), the selected
+ * Holds the vehicle table read from Resources/Data (rows of id,name,price after a header), the selected
  * vehicle, its scene object, the loaded asset bundles and the camera mode.
  */
 using System.Collections.Generic;
+using Assets.Scripts.Behaviour;
 using Assets.Scripts.Enum;
 using Assets.Scripts.Model.Vo;
 using EVP;
@@ -14,6 +15,7 @@ namespace Assets.Scripts.Model
     {
         public int Id { get; set; }
         public string Name { get; set; }
+        public int Price { get; set; }
     }
 
     public class VehicleModel : IVehicleModel
@@ -26,6 +28,7 @@ namespace Assets.Scripts.Model
         public Dictionary<string, AssetBundle> BundleMap { get { return _bundleMap; } }
         public CameraMode CameraMode { get; set; }
         public VehicleStateVo Upgrades { get; private set; }
+        public List<VehicleVo> Vehicles { get { return new List<VehicleVo>(_vehicles.Values); } }
 
         public void LoadData(string path)
         {
@@ -42,7 +45,7 @@ namespace Assets.Scripts.Model
                 {
                     continue;
                 }
-                var vehicle = new VehicleVo { Id = int.Parse(line[0]), Name = line[1] };
+                var vehicle = new VehicleVo { Id = int.Parse(line[0]), Name = line[1], Price = int.Parse(line[2]) };
                 _vehicles[vehicle.Id] = vehicle;
             }
         }
@@ -76,6 +79,13 @@ namespace Assets.Scripts.Model
         public void SetCamera(CameraMode mode)
         {
             CameraMode = mode;
+            var camera = Camera.main;
+            var controller = camera != null ? camera.GetComponent<VehicleCameraController>() : null;
+            if (controller != null && Vehicle != null)
+            {
+                controller.Target = Vehicle.transform;
+                controller.Mode = mode;
+            }
         }
     }
 }

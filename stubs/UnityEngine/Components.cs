@@ -179,11 +179,17 @@ namespace UnityEngine.UI
     {
         public Sprite sprite;
         public float fillAmount = 1f;
+        public void SetNativeSize() { }
     }
 
     public class Button : Behaviour
     {
         public bool interactable = true;
+    }
+
+    public class Slider : Behaviour
+    {
+        public float value;
     }
 
     public class CanvasScaler : Behaviour

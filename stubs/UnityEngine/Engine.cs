@@ -151,6 +151,8 @@ namespace UnityEngine
         public static bool isQuitting { get; private set; }
         private static NetworkReachability? _reachability;
 
+        public static void OpenURL(string url) => Debug.Log("Application.OpenURL " + url);
+
         public static void Quit()
         {
             isQuitting = true;

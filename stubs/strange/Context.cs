@@ -64,7 +64,13 @@ namespace strange.extensions.context.impl
             contextView = view;
             if (view is ContextView cv) cv.context = this;
             addCoreComponents();
-            if ((flags & ContextStartupFlags.MANUAL_MAPPING) == 0) mapBindings();
+            if ((flags & ContextStartupFlags.MANUAL_MAPPING) == 0)
+            {
+                mapBindings();
+                // The views already under the context view are mediated before START.
+                foreach (var child in view.GetComponentsInChildren<View>())
+                    if (!child.registeredWithContext) AddView(child);
+            }
             if ((flags & ContextStartupFlags.MANUAL_LAUNCH) == 0) Launch();
         }
 

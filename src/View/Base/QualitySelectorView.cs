@@ -1,0 +1,6 @@
+namespace Assets.Scripts.View.Base
+{
+    public class QualitySelectorView : SelectorView
+    {
+    }
+}

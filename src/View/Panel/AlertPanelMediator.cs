@@ -1,0 +1,10 @@
+namespace Assets.Scripts.View.Panel
+{
+    public class AlertPanelMediator : PanelMediator
+    {
+        [Inject]
+        public IAlertPanelView view { get; set; }
+
+        protected override IAlertPanelView Panel { get { return view; } }
+    }
+}
