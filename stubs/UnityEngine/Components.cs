@@ -130,8 +130,20 @@ namespace UnityEngine
                 var go = new GameObject(head[0].Trim());
                 if (head.Length > 1) go.tag = head[1].Trim();
                 if (parts.Length > 1)
-                    foreach (var type in parts[1].Split(',').Select(t => t.Trim()).Where(t => t.Length > 0))
-                        go.AddComponent(FindType(type));
+                    foreach (var token in parts[1].Split(',').Select(t => t.Trim()).Where(t => t.Length > 0))
+                    {
+                        // Type(Field=value;Field=value) sets plain fields of the component.
+                        var open = token.IndexOf('(');
+                        var c = go.AddComponent(FindType(open < 0 ? token : token.Substring(0, open)));
+                        if (open < 0) continue;
+                        foreach (var pair in token.Substring(open + 1).TrimEnd(')').Split(';').Select(a => a.Split('=')))
+                        {
+                            var f = c.GetType().GetField(pair[0].Trim());
+                            var text = pair[1].Trim();
+                            f.SetValue(c, f.FieldType.IsEnum ? Enum.Parse(f.FieldType, text)
+                                : Convert.ChangeType(text, f.FieldType, System.Globalization.CultureInfo.InvariantCulture));
+                        }
+                    }
                 if (depth == 0) root = go;
                 else go.transform.SetParent(stack[depth - 1].transform, false);
                 if (stack.Count > depth) stack.RemoveRange(depth, stack.Count - depth);

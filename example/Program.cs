@@ -1,0 +1,98 @@
+// Example host: plays Unity's part for the game's scripts and no more. It boots the root objects
+// of the boot scene, runs the frame loop, serves the scenes (Scenes/*.prefab) and asset bundles
+// (Bundles/<name>.prefab; any other bundle is empty) that the game asks for, and reads a player's
+// actions from standard input, one a line:
+//   click <View> <Method> [number]   call a public method of a view on screen
+//   key <W|S|A|D|Space|Escape> down|up
+//   touch <Object>                   the car drives into that object's trigger
+//   wait <seconds>                   time passes
+//   look                             print the active objects and their texts
+//   offline | online                 the device's network
+// What the game logs is printed.
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Object = UnityEngine.Object;
+
+public static class Host
+{
+    private static readonly string Root = AppContext.BaseDirectory;
+
+    public static void Main()
+    {
+        Boot();
+        string line;
+        while ((line = Console.ReadLine()) != null)
+        {
+            Console.WriteLine(Run(line));
+        }
+    }
+
+    public static void Boot()
+    {
+        AppDomain.CurrentDomain.Load("Assets.Scripts");
+        foreach (var file in Directory.GetFiles(Path.Combine(Root, "Scenes"), "*.prefab"))
+        {
+            var lines = File.ReadAllLines(file);
+            SceneManager.Builders[Path.GetFileNameWithoutExtension(file)] = () => Object.Instantiate(Prefab.Parse(lines));
+        }
+        AssetBundle.Provider = name =>
+        {
+            var bundle = new AssetBundle();
+            var file = Path.Combine(Root, "Bundles", name + ".prefab");
+            if (File.Exists(file)) bundle.Assets.Add(Prefab.Parse(File.ReadAllLines(file)));
+            return bundle;
+        };
+        SceneManager.LoadScene("Main", LoadSceneMode.Additive);
+        Wait(1f);
+    }
+
+    public static void Wait(float seconds)
+    {
+        for (var t = 0f; t < seconds; t += 1f / 30f) World.Frame(1f / 30f);
+    }
+
+    public static string Run(string line)
+    {
+        var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+        if (words.Length == 0) return string.Empty;
+        switch (words[0])
+        {
+            case "click":
+                var view = Object.FindObjectsOfType<MonoBehaviour>().FirstOrDefault(c => c.GetType().Name == words[1]);
+                var method = view?.GetType().GetMethod(words[2], BindingFlags.Instance | BindingFlags.Public);
+                if (method == null) return "No " + words[1] + "." + words[2] + " on screen";
+                method.Invoke(view, method.GetParameters().Select(p => p.ParameterType == typeof(PointerEventData)
+                    ? new PointerEventData() : (object)float.Parse(words[3])).ToArray());
+                break;
+            case "key":
+                Input.SetKey(Enum.Parse<KeyCode>(words[1]), words[2] == "down");
+                break;
+            case "touch":
+                var target = GameObject.Find(words[1]);
+                var car = GameObject.FindGameObjectWithTag("Player");
+                if (target == null || car == null) return "No " + words[1] + " or no car";
+                foreach (var c in target.GetComponents<Component>()) World.Send(c, "OnTriggerEnter", car.GetComponent<Collider>());
+                break;
+            case "wait":
+                Wait(float.Parse(words[1]));
+                return string.Empty;
+            case "look":
+                return string.Join(Environment.NewLine, World.ActiveObjects.Select(o =>
+                    o.name + (o.GetComponent<Text>() is Text text ? ": " + text.text : string.Empty)));
+            case "offline":
+            case "online":
+                Application.internetReachability = words[0] == "online" ? NetworkReachability.ReachableViaLocalAreaNetwork : NetworkReachability.NotReachable;
+                break;
+            default:
+                return "Unknown: " + line;
+        }
+        Wait(0.1f);
+        return string.Empty;
+    }
+}
