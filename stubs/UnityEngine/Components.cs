@@ -80,8 +80,16 @@ namespace UnityEngine
 
     public class Animation : Behaviour
     {
+        /// <summary>The clip's end event: a message sent up the hierarchy when it has played.</summary>
+        public string EndEvent;
         public int PlayCount { get; private set; }
-        public bool Play() { PlayCount++; return true; }
+
+        public bool Play()
+        {
+            PlayCount++;
+            if (!string.IsNullOrEmpty(EndEvent)) SendMessageUpwards(EndEvent);
+            return true;
+        }
     }
 
     public class ParticleSystem : Component
@@ -122,6 +130,7 @@ namespace UnityEngine
             World.BuildingAssets = true;
             var stack = new List<GameObject>();
             GameObject root = null;
+            var references = new List<Action>();
             foreach (var raw in lines.Where(l => l.Trim().Length > 0 && !l.TrimStart().StartsWith("//")))
             {
                 var depth = (raw.Length - raw.TrimStart().Length) / 2;
@@ -140,7 +149,9 @@ namespace UnityEngine
                         {
                             var f = c.GetType().GetField(pair[0].Trim());
                             var text = pair[1].Trim();
-                            f.SetValue(c, f.FieldType.IsEnum ? Enum.Parse(f.FieldType, text)
+                            // @Name refers to the object of that name, found once all are built.
+                            if (text.StartsWith("@")) references.Add(() => Assign(c, f, root.GetComponentsInChildren<Transform>().First(t => t.name == text.Substring(1))));
+                            else f.SetValue(c, f.FieldType.IsEnum ? Enum.Parse(f.FieldType, text)
                                 : Convert.ChangeType(text, f.FieldType, System.Globalization.CultureInfo.InvariantCulture));
                         }
                     }
@@ -150,6 +161,7 @@ namespace UnityEngine
                 stack.Add(go);
             }
             World.BuildingAssets = assets;
+            references.ForEach(r => r());
             Fill(root);
             return root;
         }
@@ -168,9 +180,22 @@ namespace UnityEngine
                     if (f.GetValue(c) is Object o && o) continue;
                     var target = c.transform.Find(f.Name) ?? root.GetComponentsInChildren<Transform>().FirstOrDefault(t => t.gameObject.name == f.Name);
                     if (target == null) continue;
-                    if (f.FieldType == typeof(GameObject)) f.SetValue(c, target.gameObject);
-                    else if (typeof(Component).IsAssignableFrom(f.FieldType)) f.SetValue(c, target.gameObject.GetComponent(f.FieldType));
+                    if (f.FieldType.IsArray && f.GetValue(c) == null)
+                    {
+                        // An array is filled from the children of the object of its name.
+                        var items = target.Cast<Transform>().Select(t => t.gameObject.GetComponent(f.FieldType.GetElementType())).ToArray();
+                        var array = Array.CreateInstance(f.FieldType.GetElementType(), items.Length);
+                        Array.Copy(items, array, items.Length);
+                        f.SetValue(c, array);
+                    }
+                    else Assign(c, f, target);
                 }
+        }
+
+        private static void Assign(Component c, FieldInfo f, Transform target)
+        {
+            if (f.FieldType == typeof(GameObject)) f.SetValue(c, target.gameObject);
+            else if (typeof(Component).IsAssignableFrom(f.FieldType)) f.SetValue(c, target.gameObject.GetComponent(f.FieldType));
         }
     }
 }

@@ -58,7 +58,6 @@ namespace Assets.Scripts.Controller.Game
             // results are treated as ordered by 1-based level index.
             if (playerModel.Results.Count != 0 && playerModel.Results.Count > gameModel.LastResult.Index - 1)
             {
-                firstTrack = true;
                 var playerLastResult = playerModel.Results[gameModel.LastResult.Index - 1];
                 // The perfect bonus is paid only once per level: if the stored result already
                 // carries it, this run's bonus is dropped, otherwise the stored result is marked
@@ -93,6 +92,7 @@ namespace Assets.Scripts.Controller.Game
                 // No stored result for this level means it was finished for the first time, so the
                 // next level is flagged for unlocking.
                 levelModel.UnlockLevel = true;
+                firstTrack = true;
             }
             
             Camera.main.gameObject.GetComponent<CapsuleCollider>().enabled = false;

@@ -1,0 +1,65 @@
+using EVP;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Tests
+{
+    public class LevelTests
+    {
+        private static string Label(string name) => GameObject.Find(name).GetComponent<Text>().text;
+
+        private static void StartLevelOne()
+        {
+            Game.Start();
+            Host.Run("click GarageScreenView OnPlayClick");
+            Host.Run("click LevelButtonView OnClick");
+            Host.Wait(5f);
+            Host.Run("touch TimerStarter");
+        }
+
+        [Fact]
+        public void DrivingALevelCollectsCoinsAndTakesTheKeys()
+        {
+            StartLevelOne();
+            Host.Run("touch Coin1");
+            Host.Run("key W down");
+
+            Assert.NotNull(GameObject.Find("HudScreen"));
+            Assert.Equal("1/10", Label("CollectedCoinLabel"));
+            Assert.Equal(1f, GameObject.FindGameObjectWithTag("Player").GetComponent<VehicleController>().throttleInput);
+        }
+
+        [Fact]
+        public void FinishingALevelShowsTheStarsAndCoinsAndOpensTheNext()
+        {
+            StartLevelOne();
+            Host.Run("touch Coin1");
+            Host.Run("touch Finish");
+            Host.Wait(15f);
+
+            // 50 for finishing, 1 collected, no perfect bonus.
+            Assert.Equal("51", Label("TotalCoinLabel"));
+            Host.Run("click SuccessScreenView OnMenuMenuClick");
+            Host.Run("click GarageScreenView OnPlayClick");
+            Assert.False(GameObject.Find("Level2").transform.Find("Lock").gameObject.activeSelf);
+            Assert.True(GameObject.Find("Level3").transform.Find("Lock").gameObject.activeSelf);
+        }
+
+        [Fact]
+        public void AFallAfterACheckpointOffersToContinue()
+        {
+            StartLevelOne();
+            Host.Run("touch CheckPoint1");
+            Host.Run("touch FailPlane");
+            Assert.NotNull(GameObject.Find("ContinuePanel"));
+
+            Host.Run("click ContinuePanelView OnWatchAdClick");
+            Assert.NotNull(GameObject.Find("HudScreen"));
+
+            Host.Wait(5f);
+            Host.Run("touch FailPlane");
+            Assert.NotNull(GameObject.Find("FailScreen"));
+        }
+    }
+}
