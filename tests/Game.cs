@@ -9,11 +9,19 @@ namespace Tests
     /// <summary>Starts the game through the example host with a fresh save and world.</summary>
     public static class Game
     {
-        public static void Start()
+        public static void Start(bool keepSave = false)
         {
             World.Clear();
-            Application.persistentDataPath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            if (!keepSave)
+            {
+                Application.persistentDataPath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            }
             Host.Boot();
+        }
+
+        public static string Label(string name)
+        {
+            return GameObject.Find(name).GetComponent<UnityEngine.UI.Text>().text;
         }
     }
 }

@@ -1,14 +1,11 @@
 using EVP;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 namespace Tests
 {
     public class LevelTests
     {
-        private static string Label(string name) => GameObject.Find(name).GetComponent<Text>().text;
-
         private static void StartLevelOne()
         {
             Game.Start();
@@ -26,7 +23,7 @@ namespace Tests
             Host.Run("key W down");
 
             Assert.NotNull(GameObject.Find("HudScreen"));
-            Assert.Equal("1/10", Label("CollectedCoinLabel"));
+            Assert.Equal("1/10", Game.Label("CollectedCoinLabel"));
             Assert.Equal(1f, GameObject.FindGameObjectWithTag("Player").GetComponent<VehicleController>().throttleInput);
         }
 
@@ -39,7 +36,7 @@ namespace Tests
             Host.Wait(15f);
 
             // 50 for finishing, 1 collected, no perfect bonus.
-            Assert.Equal("51", Label("TotalCoinLabel"));
+            Assert.Equal("51", Game.Label("TotalCoinLabel"));
             Host.Run("click SuccessScreenView OnMenuMenuClick");
             Host.Run("click GarageScreenView OnPlayClick");
             Assert.False(GameObject.Find("Level2").transform.Find("Lock").gameObject.activeSelf);
