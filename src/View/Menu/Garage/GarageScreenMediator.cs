@@ -1,10 +1,13 @@
 /*
  * Shows the coins and keeps them up to date, and shows the car shop when the garage was opened for
- * cars. Play loads the level map in place of the garage.
+ * cars. Play loads the level map in place of the garage. Free coins offers a rewarded ad on the
+ * watch-ad panel.
  */
 using Assets.Scripts.Enum;
 using Assets.Scripts.Event;
 using Assets.Scripts.Model;
+using Assets.Scripts.Service.Ad.Enums;
+using SmartLocalization;
 using strange.extensions.mediation.impl;
 
 namespace Assets.Scripts.View.Menu.Garage
@@ -20,6 +23,9 @@ namespace Assets.Scripts.View.Menu.Garage
         [Inject]
         public ISceneModel sceneModel { get; set; }
 
+        [Inject]
+        public IScreenModel screenModel { get; set; }
+
         public override void OnRegister()
         {
             OnCoinChanged();
@@ -28,6 +34,7 @@ namespace Assets.Scripts.View.Menu.Garage
             view.dispatcher.AddListener(GarageScreenEvent.Play, OnPlay);
             view.dispatcher.AddListener(GarageScreenEvent.Photo, OnPhoto);
             view.dispatcher.AddListener(GarageScreenEvent.Settings, OnSettings);
+            view.dispatcher.AddListener(GarageScreenEvent.FreeCoins, OnFreeCoins);
         }
 
         private void OnCoinChanged()
@@ -51,12 +58,26 @@ namespace Assets.Scripts.View.Menu.Garage
             dispatcher.Dispatch(ScreenEvent.ChangeScreen, GameElement.SettingsScreen);
         }
 
+        private void OnFreeCoins()
+        {
+            screenModel.ClearCallbacks();
+            screenModel.LoadLevel = false;
+            screenModel.Icon = "infoIcon";
+            screenModel.Title = LanguageManager.Instance.GetTextValue("WatchAdTitle");
+            screenModel.Description = LanguageManager.Instance.GetTextValue("WatchAdDescription");
+            screenModel.ButtonLabel = LanguageManager.Instance.GetTextValue("ConfirmButton");
+            screenModel.CancelButtonLabel = LanguageManager.Instance.GetTextValue("CancelButton");
+            screenModel.OnConfirm = () => dispatcher.Dispatch(AdEvent.ShowRewardedAd, RewardType.Cash);
+            dispatcher.Dispatch(ScreenEvent.OpenPanel, GameElement.WatchAdPanel);
+        }
+
         public override void OnRemove()
         {
             dispatcher.RemoveListener(GameEvent.CoinChanged, OnCoinChanged);
             view.dispatcher.RemoveListener(GarageScreenEvent.Play, OnPlay);
             view.dispatcher.RemoveListener(GarageScreenEvent.Photo, OnPhoto);
             view.dispatcher.RemoveListener(GarageScreenEvent.Settings, OnSettings);
+            view.dispatcher.RemoveListener(GarageScreenEvent.FreeCoins, OnFreeCoins);
         }
     }
 }

@@ -1,6 +1,6 @@
 /*
- * The garage screen: the player's coins, the car shop, and the buttons to play, take a photo and
- * open the settings, which become GarageScreenEvents.
+ * The garage screen: the player's coins, the car shop, and the buttons to play, take a photo, open
+ * the settings and watch an ad for coins, which become GarageScreenEvents.
  */
 using strange.extensions.mediation.impl;
 using UnityEngine;
@@ -12,7 +12,8 @@ namespace Assets.Scripts.View.Menu.Garage
     {
         Play,
         Photo,
-        Settings
+        Settings,
+        FreeCoins
     }
 
     public class GarageScreenView : EventView
@@ -33,6 +34,11 @@ namespace Assets.Scripts.View.Menu.Garage
         public void OnSettingsClick()
         {
             dispatcher.Dispatch(GarageScreenEvent.Settings);
+        }
+
+        public void OnFreeCoinsClick()
+        {
+            dispatcher.Dispatch(GarageScreenEvent.FreeCoins);
         }
     }
 }
