@@ -15,5 +15,14 @@ namespace Tests
             Assert.Equal("jeep", GameObject.Find("NameLabel").GetComponent<Text>().text);
             Assert.NotNull(GameObject.Find("CarPoint").transform.Find("jeep"));
         }
+
+        [Fact]
+        public void TheScreensShownAreTrackedByBothTrackers()
+        {
+            Game.Start();
+
+            Assert.Contains(UnityEngine.Analytics.Analytics.Events, e => e.Name == "Screen" && (string)e.Data["name"] == "GarageScreen");
+            Assert.Contains(Firebase.Analytics.FirebaseAnalytics.Events, e => e.Name == "Screen" && e.Parameters[0].Value as string == "GarageScreen");
+        }
     }
 }
