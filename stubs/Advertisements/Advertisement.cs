@@ -1,6 +1,6 @@
 /*
  * Stand-in for the ad network (an outside service). An ad is ready once the network is
- * initialized and the device is online; Show logs the ad and closes it at once, watched to the end.
+ * initialized and the device is online; Show logs the ad and closes it at the next frame, watched to the end.
  */
 using System;
 
@@ -35,7 +35,7 @@ namespace UnityEngine.Advertisements
         public static void Show(string placementId, ShowOptions options)
         {
             Debug.Log("Ad shown: " + placementId);
-            options.resultCallback?.Invoke(ShowResult.Finished);
+            World.NextFrame(() => options.resultCallback?.Invoke(ShowResult.Finished));
         }
     }
 }
