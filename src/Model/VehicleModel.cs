@@ -28,7 +28,7 @@ namespace Assets.Scripts.Model
         public Dictionary<string, AssetBundle> BundleMap { get { return _bundleMap; } }
         public CameraMode CameraMode { get; set; }
         public VehicleStateVo Upgrades { get; private set; }
-        public List<VehicleVo> Vehicles { get { return new List<VehicleVo>(_vehicles.Values); } }
+        public List<VehicleVo> Vehicles { get; } = new List<VehicleVo>();
 
         public void LoadData(string path)
         {
@@ -47,6 +47,7 @@ namespace Assets.Scripts.Model
                 }
                 var vehicle = new VehicleVo { Id = int.Parse(line[0]), Name = line[1], Price = int.Parse(line[2]) };
                 _vehicles[vehicle.Id] = vehicle;
+                Vehicles.Add(vehicle);
             }
         }
 
