@@ -1,6 +1,8 @@
+using System.IO;
 using System.Linq;
 using Assets.Scripts.View.Menu.Garage;
 using Assets.Scripts.View.Menu.Level;
+using EVP;
 using UnityEngine;
 using Xunit;
 
@@ -19,6 +21,10 @@ namespace Tests
 
             Assert.Equal("100", Game.Label("CoinLabel"));
             Assert.NotNull(GameObject.Find("CarPoint").transform.Find("truck"));
+            Host.Run("click GarageScreenView OnPlayClick");
+            Host.Run("click LevelButtonView OnClick");
+            Host.Wait(5f);
+            Assert.Equal("truck", GameObject.FindGameObjectWithTag("LevelRoot").GetComponentInChildren<VehicleController>().name);
         }
 
         [Fact]
@@ -31,6 +37,18 @@ namespace Tests
             Assert.NotNull(GameObject.Find("AlertPanel"));
             Assert.Null(GameObject.Find("PurchasePanel"));
             Assert.NotNull(GameObject.Find("CarPoint").transform.Find("jeep"));
+        }
+
+        [Fact]
+        public void ThePhotoScreenSharesThePictureOfTheScreen()
+        {
+            Game.Start();
+            Host.Run("click GarageScreenView OnPhotoClick");
+            Host.Run("click PhotoScreenView OnShareClick");
+
+            var picture = Path.Combine(Application.persistentDataPath, "screenshot.png");
+            Assert.True(File.Exists(picture));
+            Assert.Contains(Debug.Log_, l => l.StartsWith("Share: ") && l.Contains("image=" + Application.persistentDataPath + "/screenshot.png"));
         }
 
         [Fact]

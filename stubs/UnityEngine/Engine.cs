@@ -59,6 +59,14 @@ namespace UnityEngine
             Down.Clear();
             Up.Clear();
         }
+
+        /// <summary>A fresh start of the host: no key held, the device lying flat.</summary>
+        internal static void Clear()
+        {
+            Held.Clear();
+            EndFrame();
+            acceleration = Vector3.zero;
+        }
     }
 
     public static class PlayerPrefs
@@ -146,7 +154,14 @@ namespace UnityEngine
         public static string bundleIdentifier = "com.example.hillgame";
         public static string version = "1.3.0";
         public static string productName = "Car Game";
-        public static string persistentDataPath = Path.Combine(AppContext.BaseDirectory, "data");
+        private static string _persistentDataPath = Path.Combine(AppContext.BaseDirectory, "data");
+
+        /// <summary>The folder exists, as Unity makes sure on a device.</summary>
+        public static string persistentDataPath
+        {
+            get { Directory.CreateDirectory(_persistentDataPath); return _persistentDataPath; }
+            set => _persistentDataPath = value;
+        }
         public static int targetFrameRate;
         public static bool isQuitting { get; private set; }
         private static NetworkReachability? _reachability;

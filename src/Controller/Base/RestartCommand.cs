@@ -1,7 +1,7 @@
 /*
  * Starts the game over: it shows the loading screen, resets the player model, puts back the
- * defaults AuthCommand sets (level 1, the starting coins, vehicle 1) and logs in again through the
- * back end.
+ * defaults AuthCommand sets (level 1, the starting coins, vehicle 1), saves them so the back end
+ * loads them, and logs in again through it.
  */
 using UnityEngine;
 using strange.extensions.command.impl;
@@ -30,6 +30,7 @@ namespace Assets.Scripts.Controller.Base
             playerModel.LastLevelIndex = 1;
             playerModel.Coin = GameConfig.InitCoinAmount;
             playerModel.AddVehicle(new VehicleStateVo(1));
+            backEndService.SaveGame(playerModel);
             backEndService.Login();
         }
     }

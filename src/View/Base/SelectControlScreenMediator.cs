@@ -1,6 +1,6 @@
 /*
- * Keeps the chosen control type, saves it and returns to the previous screen; the HUD shows the
- * controls of that type.
+ * Keeps the chosen control type, saves it and closes, showing the settings again (a screen change
+ * would leave Back between the two); the HUD shows the controls of that type.
  */
 using Assets.Scripts.Enum;
 using Assets.Scripts.Event;
@@ -33,7 +33,7 @@ namespace Assets.Scripts.View.Base
         private void OnBack()
         {
             dispatcher.Dispatch(GameEvent.SaveGame);
-            dispatcher.Dispatch(ScreenEvent.ChangeScreen, GameElement.Back);
+            Destroy(gameObject);
         }
 
         public override void OnRemove()

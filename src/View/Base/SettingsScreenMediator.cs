@@ -1,6 +1,6 @@
 /*
- * Back saves the settings and returns to the previous screen; Controls opens the control choice;
- * Restart starts the game again from nothing; Quit asks before quitting.
+ * Back saves the settings and returns to the previous screen; Controls opens the control choice
+ * over it; Restart starts the game again from nothing; Quit asks before quitting.
  */
 using Assets.Scripts.Enum;
 using Assets.Scripts.Event;
@@ -29,7 +29,7 @@ namespace Assets.Scripts.View.Base
 
         private void OnControls()
         {
-            dispatcher.Dispatch(ScreenEvent.ChangeScreen, GameElement.SelectControlScreen);
+            dispatcher.Dispatch(ScreenEvent.OpenPanel, GameElement.SelectControlScreen);
         }
 
         private void OnRestart()

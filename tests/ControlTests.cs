@@ -1,0 +1,59 @@
+using System.Linq;
+using Assets.Scripts.View.Game.Control;
+using EVP;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using Xunit;
+
+namespace Tests
+{
+    public class ControlTests
+    {
+        [Fact]
+        public void ThePedalsTheWheelTheTiltAndTheKeysDriveTheCar()
+        {
+            Game.Start();
+            Host.Run("click GarageScreenView OnPlayClick");
+            Host.Run("click LevelButtonView OnClick");
+            Host.Wait(5f);
+            var car = GameObject.FindGameObjectWithTag("Player").GetComponent<VehicleController>();
+
+            Host.Run("click ReverseView OnPointerDown");
+            Assert.Equal(-1f, car.throttleInput);
+            Host.Run("click ReverseView OnPointerUp");
+            Host.Run("click ThrottleView OnPointerDown");
+            Assert.Equal(1f, car.throttleInput);
+            Host.Run("click ThrottleView OnPointerUp");
+            Host.Run("key S down");
+            Assert.Equal(-1f, car.throttleInput);
+            Host.Run("click BrakeView OnPointerDown");
+            Assert.Equal(1f, car.brakeInput);
+            Host.Run("click BrakeView OnPointerUp");
+            Host.Run("key Space down");
+            Assert.Equal(1f, car.brakeInput);
+
+            // The host's click touches the wheel's center; a turn needs a touch beside it.
+            var wheel = Object.FindObjectsOfType<SteerView>().Single();
+            wheel.OnPointerDown(new PointerEventData { position = new Vector2(0f, 100f) });
+            wheel.OnDrag(new PointerEventData { position = new Vector2(100f, 0f) });
+            Host.Wait(0.1f);
+            Assert.Equal(0.75f, car.steerInput);
+            Host.Run("key A down");
+            Assert.Equal(-1f, car.steerInput);
+
+            // Tilt steering is chosen in the settings during the level.
+            Host.Run("click HudScreenView OnSettingsClick");
+            Host.Run("click SettingsScreenView OnControlsClick");
+            Host.Run("click SelectControlScreenView OnTypeBClick");
+            Host.Run("click SettingsScreenView OnBackClick");
+            Host.Run("click PauseScreenView OnResumeClick");
+            Host.Run("key A up");
+            Input.acceleration = new Vector3(0.35f, 0f, 0f);
+            Host.Wait(0.1f);
+            Assert.Null(GameObject.Find("Steer"));
+            Assert.Equal(0.5f, car.steerInput, 3);
+            Host.Run("key D down");
+            Assert.Equal(1f, car.steerInput);
+        }
+    }
+}
