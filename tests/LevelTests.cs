@@ -52,9 +52,11 @@ namespace Tests
             Assert.NotNull(GameObject.Find("ContinuePanel"));
 
             Host.Run("click ContinuePanelView OnWatchAdClick");
-            Assert.NotNull(GameObject.Find("HudScreen"));
+            Host.Wait(0.1f);
+            Assert.Equal("3", Game.Label("CounterLabel"));
 
             Host.Wait(5f);
+            Assert.Null(GameObject.Find("CounterLabel"));
             Host.Run("touch FailPlane");
             Assert.NotNull(GameObject.Find("FailScreen"));
         }
