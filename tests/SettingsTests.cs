@@ -1,5 +1,8 @@
 using System.Linq;
 using Assets.Scripts.Config;
+using Assets.Scripts.Enum;
+using Assets.Scripts.Manager;
+using Assets.Scripts.View.Base;
 using Assets.Scripts.View.Menu.Garage;
 using SmartLocalization;
 using UnityEngine;
@@ -55,6 +58,47 @@ namespace Tests
 
             Assert.NotNull(GameObject.Find("GarageScreen"));
             Assert.Equal(GameConfig.InitCoinAmount.ToString(), Game.Label("CoinLabel"));
+        }
+
+        [Fact]
+        public void VolumeMusicQualityAndControlTypeTakeEffectAtOnceAndAreKeptForTheNextStart()
+        {
+            Game.Start();
+            Host.Run("click GarageScreenView OnSettingsClick");
+            Host.Run("click VolumeControlView OnValueChanged 0.3");
+            Host.Run("click MusicControlView OnValueChanged 0");
+            Host.Run("click QualitySelectorView OnNextClick");
+            Host.Run("click SettingsScreenView OnControlsClick");
+            Host.Run("click SelectControlScreenView OnTypeBClick");
+            Assert.Equal(0.3f, AudioListener.volume);
+            Assert.Equal(2, QualitySettings.GetQualityLevel());
+            Host.Run("click SettingsScreenView OnBackClick");
+            Assert.NotNull(GameObject.Find("GarageScreen"));
+
+            // A new process starts with the engine's own volume and quality.
+            AudioListener.volume = 1f;
+            QualitySettings.SetQualityLevel(1, true);
+            Game.Start(true);
+            Assert.Equal(0.3f, AudioListener.volume);
+            Assert.Equal(2, QualitySettings.GetQualityLevel());
+            Host.Run("click GarageScreenView OnSettingsClick");
+            Assert.Equal(0f, Object.FindObjectsOfType<MusicControlView>().Single().Slider.value);
+            Assert.Equal(ControlType.B, Object.FindObjectsOfType<MusicControlMediator>().Single().playerModel.Settings.ControllerType);
+        }
+
+        [Fact]
+        public void ARefusedPurchasePlaysItsSoundAndASoundPastTheSourcesIsSkipped()
+        {
+            Game.Start();
+            var manager = Object.FindObjectsOfType<AudioManager>().Single();
+            Host.Run("click CarShopView OnNextClick");
+            Host.Run("click CarShopView OnBuyClick");
+            Assert.True(manager.sourceList[(int)AudioClipType.InvalidClick].isPlaying);
+            Host.Run("click AlertPanelView OnConfirmClick");
+
+            manager.sourceList = manager.sourceList.Take((int)AudioClipType.InvalidClick).ToArray();
+            Host.Run("click CarShopView OnBuyClick");
+            Assert.NotNull(GameObject.Find("AlertPanel"));
         }
     }
 }
