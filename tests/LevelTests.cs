@@ -39,6 +39,8 @@ namespace Tests
             Assert.Equal("51", Game.Label("TotalCoinLabel"));
             Host.Run("click SuccessScreenView OnMenuMenuClick");
             Host.Run("click GarageScreenView OnPlayClick");
+            Assert.True(GameObject.Find("Level2").transform.Find("Lock").gameObject.activeSelf);
+            Host.Wait(0.5f);
             Assert.False(GameObject.Find("Level2").transform.Find("Lock").gameObject.activeSelf);
             Assert.True(GameObject.Find("Level3").transform.Find("Lock").gameObject.activeSelf);
         }
