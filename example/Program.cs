@@ -1,7 +1,8 @@
 // Example host: plays Unity's part for the game's scripts and no more. It boots the root objects
 // of the boot scene, runs the frame loop, serves the scenes (Scenes/*.prefab) and asset bundles
-// (Bundles/<name>.prefab; any other bundle is empty) that the game asks for, and reads a player's
-// actions from standard input, one a line:
+// (Bundles/<name>.prefab; any other bundle is empty) that the game asks for, starts the in-house ad
+// server stand-in on the Ads folder at the URL that Settings.txt names (InHouseAdServerUrl), and
+// reads a player's actions from standard input, one a line:
 //   click <View> <Method> [number]   call a public method of a view on screen
 //   key <W|S|A|D|Space|Escape> down|up
 //   touch <Object>                   the car drives into that object's trigger
@@ -13,6 +14,8 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using Assets.Scripts.Config;
+using InHouseAdServer;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
@@ -36,6 +39,9 @@ public static class Host
     public static void Boot()
     {
         AppDomain.CurrentDomain.Load("Assets.Scripts");
+        var settings = File.ReadAllLines(Path.Combine(Root, "Settings.txt")).Select(l => l.Split('=', 2)).ToDictionary(p => p[0], p => p[1]);
+        GameConfig.InHouseAdServerUrl = settings["InHouseAdServerUrl"];
+        AdServer.Start(GameConfig.InHouseAdServerUrl, Path.Combine(Root, "Ads"));
         foreach (var file in Directory.GetFiles(Path.Combine(Root, "Scenes"), "*.prefab"))
         {
             var lines = File.ReadAllLines(file);

@@ -1,3 +1,7 @@
+using System.Linq;
+using System.Threading;
+using Assets.Scripts.Config;
+using InHouseAdServer;
 using UnityEngine;
 using Xunit;
 
@@ -41,6 +45,46 @@ namespace Tests
 
             Assert.Equal("100", Game.Label("CoinLabel"));
             Assert.Null(GameObject.Find("DailyRewardButton"));
+        }
+
+        [Fact]
+        public void TheInHouseAdListIsReadAndTheFirstAdsImageFetched()
+        {
+            AdServer.Requests.Clear();
+            Game.Start();
+            for (var i = 0; i < 100 && !AdServer.Requests.Contains("/ad/images/ad1.png"); i++)
+            {
+                Thread.Sleep(20);
+                Host.Wait(0.1f);
+            }
+
+            Assert.Contains("/ad/" + Application.bundleIdentifier + ".xml", AdServer.Requests);
+            Assert.Contains("/ad/images/ad1.png", AdServer.Requests);
+            Assert.DoesNotContain("/ad/images/ad2.png", AdServer.Requests);
+        }
+
+        [Fact]
+        public void AnInterstitialShowsAtMostOnceInItsDuration()
+        {
+            Game.Start();
+            Host.Run("online");
+            Host.Run("click GarageScreenView OnPlayClick");
+            Host.Run("click LevelButtonView OnClick");
+            Host.Wait(5f);
+            int Shown() => Debug.Log_.Count(l => l.StartsWith("Ad shown: ca-app-pub"));
+            var before = Shown();
+
+            Host.Run("touch FailPlane");
+            Host.Run("click FailScreenView OnRetryClick");
+            Host.Wait(5f);
+            Host.Run("touch FailPlane");
+            Assert.Equal(before + 1, Shown());
+
+            Host.Wait(GameConfig.InterstitialAdDuration);
+            Host.Run("click FailScreenView OnRetryClick");
+            Host.Wait(5f);
+            Host.Run("touch FailPlane");
+            Assert.Equal(before + 2, Shown());
         }
     }
 }
