@@ -60,12 +60,12 @@ namespace Assets.Scripts.Controller.Game
             {
                 var playerLastResult = playerModel.Results[gameModel.LastResult.Index - 1];
                 // The perfect bonus is paid only once per level: if the stored result already
-                // carries it, this run's bonus is dropped, otherwise the stored result is marked
-                // as having received it.
+                // carries it, this run's bonus is dropped, otherwise the stored result takes this
+                // run's bonus.
                 if (playerLastResult.BonusCoin != 0)
                     gameModel.LastResult.BonusCoin = 0;
                 else
-                    playerLastResult.BonusCoin = levelModel.CurrentLevel.PerfectBonusCoinCount;
+                    playerLastResult.BonusCoin = gameModel.LastResult.BonusCoin;
 
                 // A replay with fewer stars than the stored result earns no completion coins.
                 if (playerLastResult.StarCount > gameModel.LastResult.StarCount)
