@@ -99,7 +99,6 @@ namespace UnityEngine
 
         public static void Save()
         {
-            Directory.CreateDirectory(Application.persistentDataPath);
             File.WriteAllText(_file, JsonSerializer.Serialize(Values));
         }
     }
@@ -154,13 +153,13 @@ namespace UnityEngine
         public static string bundleIdentifier = "com.example.hillgame";
         public static string version = "1.3.0";
         public static string productName = "Car Game";
-        private static string _persistentDataPath = Path.Combine(AppContext.BaseDirectory, "data");
+        private static string _persistentDataPath = Directory.CreateDirectory(Path.Combine(AppContext.BaseDirectory, "data")).FullName;
 
         /// <summary>The folder exists, as Unity makes sure on a device.</summary>
         public static string persistentDataPath
         {
-            get { Directory.CreateDirectory(_persistentDataPath); return _persistentDataPath; }
-            set => _persistentDataPath = value;
+            get => _persistentDataPath;
+            set => _persistentDataPath = Directory.CreateDirectory(value).FullName;
         }
         public static int targetFrameRate;
         public static bool isQuitting { get; private set; }
