@@ -13,9 +13,7 @@ namespace Tests
         public void ThePedalsTheWheelTheTiltAndTheKeysDriveTheCar()
         {
             Game.Start();
-            Host.Run("click GarageScreenView OnPlayClick");
-            Host.Run("click LevelButtonView OnClick");
-            Host.Wait(5f);
+            Game.Play(1);
             var car = GameObject.FindGameObjectWithTag("Player").GetComponent<VehicleController>();
 
             Host.Run("click ReverseView OnPointerDown");

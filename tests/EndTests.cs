@@ -3,7 +3,6 @@ using Assets.Scripts.Config;
 using Assets.Scripts.Entity;
 using Assets.Scripts.Enum;
 using Assets.Scripts.View.Game;
-using Assets.Scripts.View.Menu.Level;
 using Assets.Scripts.View.Panel;
 using UnityEngine;
 using UnityEngine.UI;
@@ -13,13 +12,6 @@ namespace Tests
 {
     public class EndTests
     {
-        private static void Play(int level)
-        {
-            Host.Run("click GarageScreenView OnPlayClick");
-            GameObject.Find("Level" + level).GetComponent<LevelButtonView>().OnClick();
-            Host.Wait(5f);
-        }
-
         /// <summary>Drives the loaded level to the finish after the given seconds with the given coins collected.</summary>
         private static void Finish(float seconds, int coins = 0)
         {
@@ -54,7 +46,7 @@ namespace Tests
             Game.Start();
             Host.Run("online");
             Debug.Log_.Clear();
-            Play(1);
+            Game.Play(1);
             Finish(0f, 1);
 
             Assert.Single(Debug.Log_, l => l.StartsWith("Ad shown: "));
@@ -79,7 +71,7 @@ namespace Tests
             try
             {
                 Game.Start();
-                Play(1);
+                Game.Play(1);
                 Finish(0f);
                 Assert.NotNull(GameObject.Find("RateUsPanel"));
                 Assert.Null(GameObject.Find("SuccessScreen"));
@@ -105,13 +97,13 @@ namespace Tests
             Game.Start();
             for (var level = 1; level <= 2; level++)
             {
-                Play(level);
+                Game.Play(level);
                 Finish(0f);
                 Assert.NotNull(GameObject.Find("NextLevelButton"));
                 Assert.Null(GameObject.Find("AlertPanel"));
                 Host.Run("click SuccessScreenView OnMenuMenuClick");
             }
-            Play(3);
+            Game.Play(3);
             Finish(0f);
 
             Assert.Null(GameObject.Find("NextLevelButton"));
@@ -128,7 +120,7 @@ namespace Tests
         public void StarsFollowTheTimeAndReplaysPayOnlyWhatIsNew()
         {
             Game.Start();
-            Play(1);
+            Game.Play(1);
             // 35 s is under GoodTime 45, not BestTime 30: 2 stars, 50 for the first finish and 1 coin.
             Finish(35f, 1);
             Assert.Equal(2, Stars());
@@ -160,7 +152,7 @@ namespace Tests
         public void TheFailScreenNamesTheFailAndLeadsToRetryUpgradeSettingsOrTheGarage()
         {
             Game.Start();
-            Play(1);
+            Game.Play(1);
             Fall();
             Assert.Equal("You fell off the road", Game.Label("TitleLabel"));
             Host.Run("click FailScreenView OnRetryClick");
@@ -172,12 +164,12 @@ namespace Tests
             Assert.NotNull(GameObject.Find("GarageScreen"));
             Assert.Null(GameObject.Find("CarShop"));
 
-            Play(1);
+            Game.Play(1);
             Fall();
             Host.Run("click FailScreenView OnMenuMenuClick");
             Assert.NotNull(GameObject.Find("CarShop"));
 
-            Play(1);
+            Game.Play(1);
             Fall();
             Host.Run("click FailScreenView OnSettingsClick");
             Assert.NotNull(GameObject.Find("SettingsScreen"));
@@ -188,7 +180,7 @@ namespace Tests
         public void NoContinueIsOfferedForAnEmptyTankOrWithoutNetwork()
         {
             Game.Start();
-            Play(1);
+            Game.Play(1);
             GameObject.Find("FailPlane").GetComponent<FailPlane>().FailType = FailType.Fuel;
             Fall(true);
             Assert.Null(GameObject.Find("ContinuePanel"));
@@ -208,7 +200,7 @@ namespace Tests
         public void ContinuingCostsTheCheckpointPriceAndDecliningFails()
         {
             Game.Start();
-            Play(1);
+            Game.Play(1);
             Host.Run("touch TimerStarter");
             Host.Wait(3f);
             Host.Run("touch CheckPoint1");

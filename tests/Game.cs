@@ -1,4 +1,5 @@
 using System.IO;
+using Assets.Scripts.View.Menu.Level;
 using UnityEngine;
 using Xunit;
 
@@ -17,6 +18,14 @@ namespace Tests
                 Application.persistentDataPath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             }
             Host.Boot();
+        }
+
+        /// <summary>From the garage, opens the level map and plays that level past its loading.</summary>
+        public static void Play(int level)
+        {
+            Host.Run("click GarageScreenView OnPlayClick");
+            GameObject.Find("Level" + level).GetComponent<LevelButtonView>().OnClick();
+            Host.Wait(5f);
         }
 
         public static string Label(string name)

@@ -1,7 +1,6 @@
 using System.IO;
 using System.Linq;
 using Assets.Scripts.View.Menu.Garage;
-using Assets.Scripts.View.Menu.Level;
 using EVP;
 using UnityEngine;
 using Xunit;
@@ -21,9 +20,7 @@ namespace Tests
 
             Assert.Equal("100", Game.Label("CoinLabel"));
             Assert.NotNull(GameObject.Find("CarPoint").transform.Find("truck"));
-            Host.Run("click GarageScreenView OnPlayClick");
-            Host.Run("click LevelButtonView OnClick");
-            Host.Wait(5f);
+            Game.Play(1);
             Assert.Equal("truck", GameObject.FindGameObjectWithTag("LevelRoot").GetComponentInChildren<VehicleController>().name);
         }
 
@@ -55,9 +52,7 @@ namespace Tests
         public void ALockedLevelDoesNotOpen()
         {
             Game.Start();
-            Host.Run("click GarageScreenView OnPlayClick");
-            GameObject.Find("Level3").GetComponent<LevelButtonView>().OnClick();
-            Host.Wait(1f);
+            Game.Play(3);
 
             Assert.NotNull(GameObject.Find("LevelScreen"));
             Assert.Null(GameObject.FindGameObjectWithTag("LevelRoot"));

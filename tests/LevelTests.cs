@@ -9,9 +9,7 @@ namespace Tests
         private static void StartLevelOne()
         {
             Game.Start();
-            Host.Run("click GarageScreenView OnPlayClick");
-            Host.Run("click LevelButtonView OnClick");
-            Host.Wait(5f);
+            Game.Play(1);
             Host.Run("touch TimerStarter");
         }
 

@@ -11,9 +11,7 @@ namespace Tests
         public void PauseResumeAndTheCameraDuringALevel()
         {
             Game.Start();
-            Host.Run("click GarageScreenView OnPlayClick");
-            Host.Run("click LevelButtonView OnClick");
-            Host.Wait(5f);
+            Game.Play(1);
 
             Host.Run("click HudScreenView OnPauseClick");
             Assert.NotNull(GameObject.Find("PauseScreen"));

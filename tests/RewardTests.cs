@@ -68,9 +68,7 @@ namespace Tests
         {
             Game.Start();
             Host.Run("online");
-            Host.Run("click GarageScreenView OnPlayClick");
-            Host.Run("click LevelButtonView OnClick");
-            Host.Wait(5f);
+            Game.Play(1);
             int Shown() => Debug.Log_.Count(l => l.StartsWith("Ad shown: ca-app-pub"));
             var before = Shown();
 
