@@ -13,6 +13,8 @@ namespace Tests
         public static void Start(bool keepSave = false)
         {
             World.Clear();
+            UnityEngine.Analytics.Analytics.Events.Clear();
+            Firebase.Analytics.FirebaseAnalytics.Events.Clear();
             if (!keepSave)
             {
                 Application.persistentDataPath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());

@@ -1,5 +1,4 @@
 using System.Linq;
-using System.Threading;
 using Assets.Scripts.Config;
 using InHouseAdServer;
 using UnityEngine;
@@ -52,11 +51,6 @@ namespace Tests
         {
             AdServer.Requests.Clear();
             Game.Start();
-            for (var i = 0; i < 100 && !AdServer.Requests.Contains("/ad/images/ad1.png"); i++)
-            {
-                Thread.Sleep(20);
-                Host.Wait(0.1f);
-            }
 
             Assert.Contains("/ad/" + Application.bundleIdentifier + ".xml", AdServer.Requests);
             Assert.Contains("/ad/images/ad1.png", AdServer.Requests);

@@ -245,6 +245,8 @@ namespace UnityEngine
         {
             this.url = url;
             _task = url.StartsWith("http") ? Client.GetByteArrayAsync(url) : Task.Run(() => File.ReadAllBytes(url));
+            // The request ends here, within the frame that makes it, so a coroutine that yields on it sees it done.
+            ((IAsyncResult)_task).AsyncWaitHandle.WaitOne();
         }
 
         private WWW(string url, AssetBundle bundle)
