@@ -4,7 +4,10 @@
 // server stand-in on the Ads folder at the URL that Settings.txt names (InHouseAdServerUrl), and
 // reads a player's actions from standard input, one a line:
 //   click <View> <Method> [number]   call a public method of a view on screen
+//   click <Object> <Method> [number] the same on the view of the named object (e.g. Level2)
+//   click <View> <Method> <x> <y>    a pointer method with the pointer at that screen position
 //   key <W|S|A|D|Space|Escape> down|up
+//   tilt <x> <y> <z>                 the device's tilt (Input.acceleration)
 //   touch <Object>                   the car drives into that object's trigger
 //   wait <seconds>                   time passes
 //   look                             print the active objects and their texts
@@ -70,14 +73,19 @@ public static class Host
         switch (words[0])
         {
             case "click":
-                var view = Object.FindObjectsOfType<MonoBehaviour>().FirstOrDefault(c => c.GetType().Name == words[1]);
+                var view = Object.FindObjectsOfType<MonoBehaviour>().FirstOrDefault(c => c.GetType().Name == words[1])
+                    ?? GameObject.Find(words[1])?.GetComponents<MonoBehaviour>().FirstOrDefault(c => c.GetType().GetMethod(words[2]) != null);
                 var method = view?.GetType().GetMethod(words[2], BindingFlags.Instance | BindingFlags.Public);
                 if (method == null) return "No " + words[1] + "." + words[2] + " on screen";
                 method.Invoke(view, method.GetParameters().Select(p => p.ParameterType == typeof(PointerEventData)
-                    ? new PointerEventData() : (object)float.Parse(words[3])).ToArray());
+                    ? new PointerEventData { position = words.Length > 4 ? new Vector2(float.Parse(words[3]), float.Parse(words[4])) : Vector2.zero }
+                    : (object)float.Parse(words[3])).ToArray());
                 break;
             case "key":
                 Input.SetKey(Enum.Parse<KeyCode>(words[1]), words[2] == "down");
+                break;
+            case "tilt":
+                Input.acceleration = new Vector3(float.Parse(words[1]), float.Parse(words[2]), float.Parse(words[3]));
                 break;
             case "touch":
                 var target = GameObject.Find(words[1]);

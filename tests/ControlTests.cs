@@ -1,8 +1,5 @@
-using System.Linq;
-using Assets.Scripts.View.Game.Control;
 using EVP;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using Xunit;
 
 namespace Tests
@@ -30,11 +27,9 @@ namespace Tests
             Host.Run("key Space down");
             Assert.Equal(1f, car.brakeInput);
 
-            // The host's click touches the wheel's center; a turn needs a touch beside it.
-            var wheel = Object.FindObjectsOfType<SteerView>().Single();
-            wheel.OnPointerDown(new PointerEventData { position = new Vector2(0f, 100f) });
-            wheel.OnDrag(new PointerEventData { position = new Vector2(100f, 0f) });
-            Host.Wait(0.1f);
+            // A touch above the wheel's center dragged to its right turns it a quarter.
+            Host.Run("click SteerView OnPointerDown 0 100");
+            Host.Run("click SteerView OnDrag 100 0");
             Assert.Equal(0.75f, car.steerInput);
             Host.Run("key A down");
             Assert.Equal(-1f, car.steerInput);
@@ -46,8 +41,7 @@ namespace Tests
             Host.Run("click SettingsScreenView OnBackClick");
             Host.Run("click PauseScreenView OnResumeClick");
             Host.Run("key A up");
-            Input.acceleration = new Vector3(0.35f, 0f, 0f);
-            Host.Wait(0.1f);
+            Host.Run("tilt 0.35 0 0");
             Assert.Null(GameObject.Find("Steer"));
             Assert.Equal(0.5f, car.steerInput, 3);
             Host.Run("key D down");

@@ -114,6 +114,12 @@ namespace Tests
             Host.Run("click AlertPanelView OnConfirmClick");
             Assert.Null(GameObject.Find("AlertPanel"));
             Assert.True(GameObject.Find("RetryButton").GetComponent<Button>().interactable);
+
+            // The map's route line runs on to the step after the last level.
+            Host.Run("click SuccessScreenView OnMenuMenuClick");
+            Host.Run("click GarageScreenView OnPlayClick");
+            Host.Wait(0.5f);
+            Assert.NotNull(GameObject.Find("4_0"));
         }
 
         [Fact]

@@ -1,5 +1,4 @@
 using System.IO;
-using Assets.Scripts.View.Menu.Level;
 using UnityEngine;
 using Xunit;
 
@@ -24,7 +23,7 @@ namespace Tests
         public static void Play(int level)
         {
             Host.Run("click GarageScreenView OnPlayClick");
-            GameObject.Find("Level" + level).GetComponent<LevelButtonView>().OnClick();
+            Host.Run("click Level" + level + " OnClick");
             Host.Wait(5f);
         }
 

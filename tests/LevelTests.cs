@@ -38,9 +38,13 @@ namespace Tests
             Host.Run("click SuccessScreenView OnMenuMenuClick");
             Host.Run("click GarageScreenView OnPlayClick");
             Assert.True(GameObject.Find("Level2").transform.Find("Lock").gameObject.activeSelf);
+            Assert.NotNull(GameObject.Find("1_0"));
+            Assert.Null(GameObject.Find("2_0"));
             Host.Wait(0.5f);
             Assert.False(GameObject.Find("Level2").transform.Find("Lock").gameObject.activeSelf);
             Assert.True(GameObject.Find("Level3").transform.Find("Lock").gameObject.activeSelf);
+            Assert.NotNull(GameObject.Find("2_0"));
+            Assert.Null(GameObject.Find("3_0"));
         }
 
         [Fact]

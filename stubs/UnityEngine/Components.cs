@@ -119,8 +119,9 @@ namespace UnityEngine
 
     /// <summary>
     /// Reads a prefab from text: one object a line, two spaces of indent a level deeper,
-    /// "Name [#Tag] [: Component, Component]". Public fields of the components that name a
-    /// descendant object (GameObject, Transform or a component type) are filled from it.
+    /// "[!]Name [#Tag] [: Component, Component]", "!" marking an object that starts inactive.
+    /// Public fields of the components that name a descendant object (GameObject, Transform or a
+    /// component type) are filled from it.
     /// </summary>
     public static class Prefab
     {
@@ -136,7 +137,8 @@ namespace UnityEngine
                 var depth = (raw.Length - raw.TrimStart().Length) / 2;
                 var parts = raw.Trim().Split(':');
                 var head = parts[0].Trim().Split('#');
-                var go = new GameObject(head[0].Trim());
+                var go = new GameObject(head[0].Trim().TrimStart('!'));
+                go.SetActive(!head[0].Trim().StartsWith("!"));
                 if (head.Length > 1) go.tag = head[1].Trim();
                 if (parts.Length > 1)
                     foreach (var token in parts[1].Split(',').Select(t => t.Trim()).Where(t => t.Length > 0))
