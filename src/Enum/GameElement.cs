@@ -2,6 +2,7 @@ namespace Assets.Scripts.Enum
 {
     public enum GameElement
     {
+        None,
         LoadingScreen,
         GarageScreen,
         LevelScreen,
