@@ -51,6 +51,9 @@ namespace Tests
         {
             Game.Start();
             Object.FindObjectsOfType<CarShopMediator>().Single().playerModel.Coin = 600;
+            Host.Run("click CarShopView OnNextClick");
+            Host.Run("click CarShopView OnBuyClick");
+            Host.Run("click PurchasePanelView OnConfirmClick");
             Host.Run("click GarageScreenView OnSettingsClick");
             Host.Run("click SettingsScreenView OnBackClick");
             Host.Run("click GarageScreenView OnSettingsClick");
@@ -58,6 +61,7 @@ namespace Tests
 
             Assert.NotNull(GameObject.Find("GarageScreen"));
             Assert.Equal(GameConfig.InitCoinAmount.ToString(), Game.Label("CoinLabel"));
+            Assert.NotNull(GameObject.Find("CarPoint").transform.Find("jeep"));
         }
 
         [Fact]

@@ -1,6 +1,7 @@
 /*
  * Shows the garage. It takes the shop type from the event, or Car when there is none. If the
- * garage scene is already loaded it only switches screens. Otherwise it resets the scene flags,
+ * garage scene is already loaded it switches screens and raises VehicleChanged, so after a
+ * restart the garage shows the reset player's car. Otherwise it resets the scene flags,
  * game state and checkpoint, loads the Garage scene into the middle layer and clears the
  * background layer.
  */
@@ -36,6 +37,7 @@ namespace Assets.Scripts.Controller.Load
             if (sceneModel.GarageLoaded)
             {
                 dispatcher.Dispatch(ScreenEvent.ChangeScreen, GameElement.GarageScreen);
+                dispatcher.Dispatch(GameEvent.VehicleChanged);
                 return;
             }
 
