@@ -6,6 +6,11 @@ namespace Assets.Scripts.Enum
         NoConnectionWarning,
         QuitAppInfo,
         GameOver,
-        RateUs
+        RateUs,
+        WatchAd,
+        Reward,
+        NotEnoughCoinWarning,
+        Purchase,
+        SelectControl
     }
 }

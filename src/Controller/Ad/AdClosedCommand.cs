@@ -32,6 +32,7 @@ namespace Assets.Scripts.Controller.Ad
                 {
                     playerModel.CashIn(adService.CurrentRewardAmount);
                     dispatcher.Dispatch(GameEvent.PlayAudio, AudioClipType.CashIn);
+                    screenModel.PanelName = PanelName.Reward;
                     screenModel.ClearCallbacks();
                     // The panel shows the raw amount, so a reward of 150 becomes "150".
                     screenModel.Description = adService.CurrentRewardAmount.ToString();

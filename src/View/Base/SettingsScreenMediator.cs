@@ -4,6 +4,7 @@
  */
 using Assets.Scripts.Enum;
 using Assets.Scripts.Event;
+using Assets.Scripts.Model;
 using strange.extensions.mediation.impl;
 
 namespace Assets.Scripts.View.Base
@@ -12,6 +13,9 @@ namespace Assets.Scripts.View.Base
     {
         [Inject]
         public SettingsScreenView view { get; set; }
+
+        [Inject]
+        public IScreenModel screenModel { get; set; }
 
         public override void OnRegister()
         {
@@ -29,6 +33,7 @@ namespace Assets.Scripts.View.Base
 
         private void OnControls()
         {
+            screenModel.PanelName = PanelName.SelectControl;
             dispatcher.Dispatch(ScreenEvent.OpenPanel, GameElement.SelectControlScreen);
         }
 

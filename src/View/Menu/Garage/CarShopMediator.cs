@@ -74,12 +74,14 @@ namespace Assets.Scripts.View.Menu.Garage
             screenModel.CancelButtonLabel = LanguageManager.Instance.GetTextValue("CancelButton");
             if (!playerModel.HasCash(car.Price))
             {
+                screenModel.PanelName = PanelName.NotEnoughCoinWarning;
                 screenModel.Title = LanguageManager.Instance.GetTextValue("NotEnoughCoin");
                 screenModel.Description = car.Price.ToString();
                 dispatcher.Dispatch(GameEvent.PlayAudio, AudioClipType.InvalidClick);
                 dispatcher.Dispatch(ScreenEvent.OpenPanel, GameElement.AlertPanel);
                 return;
             }
+            screenModel.PanelName = PanelName.Purchase;
             screenModel.Title = LanguageManager.Instance.GetTextValue("Sure");
             screenModel.Description = car.Name + ": " + car.Price;
             screenModel.OnConfirm = () => Buy(car);

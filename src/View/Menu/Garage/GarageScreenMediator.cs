@@ -60,6 +60,7 @@ namespace Assets.Scripts.View.Menu.Garage
 
         private void OnFreeCoins()
         {
+            screenModel.PanelName = PanelName.WatchAd;
             screenModel.ClearCallbacks();
             screenModel.LoadLevel = false;
             screenModel.Icon = "infoIcon";
