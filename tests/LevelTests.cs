@@ -32,10 +32,15 @@ namespace Tests
             Host.Run("touch Coin1");
             Host.Run("touch Finish");
             Host.Wait(15f);
+            // The run has ended: a second finish or a fall changes nothing.
+            Host.Run("touch Finish");
+            Host.Run("touch FailPlane");
+            Host.Wait(15f);
 
             // 50 for finishing, 1 collected, no perfect bonus.
             Assert.Equal("51", Game.Label("TotalCoinLabel"));
             Host.Run("click SuccessScreenView OnMenuMenuClick");
+            Assert.Equal("51", Game.Label("CoinLabel"));
             Host.Run("click GarageScreenView OnPlayClick");
             Assert.True(GameObject.Find("Level2").transform.Find("Lock").gameObject.activeSelf);
             Host.Wait(0.5f);

@@ -4,7 +4,8 @@
  * for the level, so that coin rewards and the bonus are not paid again on replays. Afterwards it
  * stores the result, credits the coins, and moves the last reached level forward when the furthest
  * level was finished. It also tracks success and duration, resets the fail count and checkpoint,
- * and shows the success screen before saving.
+ * marks the game as completed, so later triggers of the run are ignored, and shows the success
+ * screen before saving.
  */
 using Assets.Scripts.Enum;
 using Assets.Scripts.Event;
@@ -115,6 +116,7 @@ namespace Assets.Scripts.Controller.Game
             // The checkpoint is cleared so that the next run of any level starts without a
             // continue option.
             gameModel.LastCheckPoint = null;
+            gameModel.State = GameState.Completed;
             dispatcher.Dispatch(ScreenEvent.ChangeScreen, GameElement.SuccessScreen);
             dispatcher.Dispatch(GameEvent.SaveGame);
         }
