@@ -95,15 +95,16 @@ namespace Tests
         public void FinishingTheLastLevelEndsTheGame()
         {
             Game.Start();
-            for (var level = 1; level <= 2; level++)
+            Game.Play(1);
+            for (var level = 2; level <= 3; level++)
             {
-                Game.Play(level);
                 Finish(0f);
                 Assert.NotNull(GameObject.Find("NextLevelButton"));
                 Assert.Null(GameObject.Find("AlertPanel"));
-                Host.Run("click SuccessScreenView OnMenuMenuClick");
+                Host.Run("click SuccessScreenView OnNextLevelClick");
+                Host.Wait(5f);
+                Assert.NotNull(GameObject.Find("Level" + level + "Root"));
             }
-            Game.Play(3);
             Finish(0f);
 
             Assert.Null(GameObject.Find("NextLevelButton"));

@@ -3,6 +3,7 @@ namespace Assets.Scripts.Event
     public enum SuccessScreenEvent
     {
         Retry,
+        NextLevel,
         MainMenu,
         Share,
         Completed,

@@ -56,6 +56,7 @@ namespace Assets.Scripts.View.End
         public override void OnRegister()
         {
             view.dispatcher.AddListener(SuccessScreenEvent.Retry, OnRetry);
+            view.dispatcher.AddListener(SuccessScreenEvent.NextLevel, OnNextLevel);
             view.dispatcher.AddListener(SuccessScreenEvent.Completed, OnAnimCompleted);
             view.dispatcher.AddListener(SuccessScreenEvent.MainMenu, OnMainMenu);
             view.dispatcher.AddListener(SuccessScreenEvent.PlaySoundFail, OnPlaySoundFail);
@@ -170,6 +171,18 @@ namespace Assets.Scripts.View.End
             UnityEngine.Object.Destroy(gameObject);
         }
 
+        private void OnNextLevel(IEvent payload)
+        {
+            if (!_interactive)
+            {
+                return;
+            }
+
+            // Init has already moved the index to the next level.
+            dispatcher.Dispatch(GameEvent.LoadLevel);
+            UnityEngine.Object.Destroy(gameObject);
+        }
+
         private void OnShare(IEvent payload)
         {
             if (!_interactive)
@@ -272,6 +285,7 @@ namespace Assets.Scripts.View.End
 
             StopCoroutine(Complete());
             view.dispatcher.RemoveListener(SuccessScreenEvent.Retry, OnRetry);
+            view.dispatcher.RemoveListener(SuccessScreenEvent.NextLevel, OnNextLevel);
             view.dispatcher.RemoveListener(SuccessScreenEvent.Completed, OnAnimCompleted);
             view.dispatcher.RemoveListener(SuccessScreenEvent.MainMenu, OnMainMenu);
             view.dispatcher.RemoveListener(SuccessScreenEvent.PlaySoundFail, OnPlaySoundFail);

@@ -201,6 +201,11 @@ namespace Assets.Scripts.View.End
             dispatcher.Dispatch(SuccessScreenEvent.Retry);
         }
 
+        public void OnNextLevelClick()
+        {
+            dispatcher.Dispatch(SuccessScreenEvent.NextLevel);
+        }
+
         public void OnMenuMenuClick()
         {
             dispatcher.Dispatch(SuccessScreenEvent.MainMenu);
