@@ -12,12 +12,12 @@ namespace Tests
 {
     public class EndTests
     {
-        /// <summary>Drives the loaded level to the finish after the given seconds with the given coins collected.</summary>
+        /// <summary>Drives the loaded level to the finish after the given seconds, touching the given number of coins.</summary>
         private static void Finish(float seconds, int coins = 0)
         {
             Host.Run("touch TimerStarter");
             Host.Wait(seconds);
-            Object.FindObjectsOfType<HudScreenMediator>().Single().gameModel.LastResult.CollectedCoin = coins;
+            for (var coin = 1; coin <= coins; coin++) Host.Run("touch Coin" + coin);
             Host.Run("touch Finish");
             Host.Wait(15f);
         }
@@ -55,7 +55,7 @@ namespace Tests
             Assert.Contains(Debug.Log_, l => l.StartsWith("Share: text=I get 51 coins on level 1. Come and beat me! http"));
 
             Retry();
-            Assert.Equal("0/10", Game.Label("CollectedCoinLabel"));
+            Assert.Equal("0/2", Game.Label("CollectedCoinLabel"));
             Host.Run("offline");
             Finish(0f);
             Host.Run("online");
@@ -135,18 +135,18 @@ namespace Tests
 
             // 3 stars beating the stored time, every coin collected: finish coins, coins and the perfect bonus.
             Retry();
-            Finish(10f, 10);
+            Finish(10f, 2);
             Assert.Equal(3, Stars());
             Assert.Equal("20", Game.Label("BonusLabel"));
-            Assert.Equal("80", Game.Label("TotalCoinLabel"));
+            Assert.Equal("72", Game.Label("TotalCoinLabel"));
 
             // 3 stars slower than the stored time, bonus already paid: the coins only.
             Retry();
-            Finish(20f, 10);
+            Finish(20f, 2);
             Assert.Equal("0", Game.Label("BonusLabel"));
-            Assert.Equal("10", Game.Label("TotalCoinLabel"));
+            Assert.Equal("2", Game.Label("TotalCoinLabel"));
             Host.Run("click SuccessScreenView OnMenuMenuClick");
-            Assert.Equal("142", Game.Label("CoinLabel"));
+            Assert.Equal("126", Game.Label("CoinLabel"));
         }
 
         [Fact]

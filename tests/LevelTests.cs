@@ -21,7 +21,7 @@ namespace Tests
             Host.Run("key W down");
 
             Assert.NotNull(GameObject.Find("HudScreen"));
-            Assert.Equal("1/10", Game.Label("CollectedCoinLabel"));
+            Assert.Equal("1/2", Game.Label("CollectedCoinLabel"));
             Assert.Equal(1f, GameObject.FindGameObjectWithTag("Player").GetComponent<VehicleController>().throttleInput);
         }
 
