@@ -31,6 +31,11 @@ namespace Tests
             Host.Run("click SteerView OnPointerDown 0 100");
             Host.Run("click SteerView OnDrag 100 0");
             Assert.Equal(0.75f, car.steerInput);
+            // Let go, it springs back; a tap on the way, with no drag, lets it go on to center.
+            Host.Run("click SteerView OnEndDrag");
+            Host.Run("click SteerView OnPointerDown 100 0");
+            Host.Run("click SteerView OnPointerUp");
+            Assert.Equal(0f, car.steerInput);
             Host.Run("key A down");
             Assert.Equal(-1f, car.steerInput);
 

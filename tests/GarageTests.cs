@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using Assets.Scripts.Event;
 using Assets.Scripts.View.Menu.Garage;
 using EVP;
 using UnityEngine;
@@ -23,6 +24,33 @@ namespace Tests
             Assert.NotNull(GameObject.Find("CarPoint").transform.Find("truck"));
             Game.Play(1);
             Assert.Equal("truck", GameObject.FindGameObjectWithTag("LevelRoot").GetComponentInChildren<VehicleController>().name);
+        }
+
+        [Fact]
+        public void ACarChosenAgainWhileItsDownloadRunsIsPutInOnce()
+        {
+            Game.Start();
+            Object.FindObjectsOfType<CarShopMediator>().Single().playerModel.Coin = 600;
+            Host.Run("click CarShopView OnNextClick");
+            Host.Run("click CarShopView OnBuyClick");
+            Host.Run("click PurchasePanelView OnConfirmClick");
+            // After a new start only the truck's bundle is loaded.
+            Game.Start(keepSave: true);
+            var loads = 0;
+            Object.FindObjectsOfType<CarShopMediator>().Single().dispatcher.AddListener(GameEvent.CarLoaded, () => loads++);
+
+            // Jeep, truck, then jeep again in one frame: the jeep's first download gives way to the second.
+            var shop = Object.FindObjectsOfType<CarShopView>().Single();
+            shop.OnPreviousClick();
+            shop.OnSelectClick();
+            shop.OnNextClick();
+            shop.OnSelectClick();
+            shop.OnPreviousClick();
+            shop.OnSelectClick();
+            Host.Wait(1f);
+
+            Assert.Equal(2, loads);
+            Assert.NotNull(GameObject.Find("CarPoint").transform.Find("jeep"));
         }
 
         [Fact]

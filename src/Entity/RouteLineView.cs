@@ -79,7 +79,7 @@ namespace Assets.Scripts.Entity
 
         public void Dispose()
         {
-            StopCoroutine(RevealDots());
+            StopAllCoroutines();
         }
     }
 }

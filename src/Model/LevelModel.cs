@@ -4,6 +4,7 @@
  * that list, counting indices from 1.
  */
 using System.Collections.Generic;
+using System.Globalization;
 using Assets.Scripts.Entity;
 using Assets.Scripts.Model.Vo;
 using UnityEngine;
@@ -21,8 +22,8 @@ namespace Assets.Scripts.Model
             set
             {
                 // The index is 1-based, so setting 3 selects LevelList[2]. Negative values are
-                // raised to 0, and CurrentLevel changes only when LevelList.Count is at least the
-                // index. LoadData must have run first, since LevelList is null until then.
+                // raised to 0, and CurrentLevel changes only for an index from 1 to the count
+                // of LevelList. LoadData must have run first, since LevelList is null until then.
                 if (_index == value)
                 {
                     return;
@@ -33,7 +34,7 @@ namespace Assets.Scripts.Model
                     _index = 0;
                 }
 
-                if (LevelList.Count>=_index)
+                if (_index>0 && LevelList.Count>=_index)
                 {
                     CurrentLevel = LevelList[_index-1];
                 }
@@ -73,8 +74,8 @@ namespace Assets.Scripts.Model
                     {
                         Id = int.Parse(line[0]),
                         Bundle = "level" +line[1],
-                        BestTime = float.Parse(line[2].Replace("\"", string.Empty).Replace(",", ".")),
-                        GoodTime = float.Parse(line[3].Replace("\"", string.Empty).Replace(",", ".")),
+                        BestTime = float.Parse(line[2].Replace("\"", string.Empty).Replace(",", "."), CultureInfo.InvariantCulture),
+                        GoodTime = float.Parse(line[3].Replace("\"", string.Empty).Replace(",", "."), CultureInfo.InvariantCulture),
                         Enviroment = line[4],
                         SuccessCoinCount = int.Parse(line[5]),
                         CollectableCoinCount = int.Parse(line[6]),

@@ -36,7 +36,10 @@ namespace UnityEngine
     }
 
     public class RenderTexture : Texture { }
-    public class Sprite : Object { }
+    public class Sprite : Object
+    {
+        public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) => new Sprite();
+    }
     public class Shader : Object
     {
         public static Shader Find(string name) => new Shader { name = name };

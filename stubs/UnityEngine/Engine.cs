@@ -5,6 +5,7 @@
  * Caching, AssetBundle and WWW (http, files and the bundles the host serves).
  */
 using System;
+using System.Buffers.Binary;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
@@ -262,6 +263,10 @@ namespace UnityEngine
         public override bool keepWaiting => !isDone;
         public byte[] bytes => _task.IsCompletedSuccessfully ? _task.Result : new byte[0];
         public string text => Encoding.UTF8.GetString(bytes);
+        /// <summary>A texture of the PNG's size, read from its header; other data gives Unity's 8 by 8 error texture.</summary>
+        public Texture2D texture => bytes.Length >= 24 && Encoding.ASCII.GetString(bytes, 1, 3) == "PNG"
+            ? new Texture2D(BinaryPrimitives.ReadInt32BigEndian(bytes.AsSpan(16)), BinaryPrimitives.ReadInt32BigEndian(bytes.AsSpan(20)))
+            : new Texture2D(8, 8);
         public string error => _task.IsFaulted ? _task.Exception.GetBaseException().Message : null;
         public void Dispose() { }
     }

@@ -27,9 +27,13 @@ namespace Assets.Scripts.Controller.Load
         private Transform view;
         /// <summary>
         /// Static, so the flag is shared by every instance of this command; it is set when a
-        /// download starts and cleared in CreateCar.
+        /// download starts and cleared in CreateCar or when the download fails.
         /// </summary>
         private static bool _loading;
+        /// <summary>
+        /// The download started last, kept so that a new load can stop it while it still runs.
+        /// </summary>
+        private static Coroutine _loadRoutine;
 
         [Inject(ContextKeys.CONTEXT_VIEW)]
         public GameObject contextView { get; set; }
@@ -49,6 +53,11 @@ namespace Assets.Scripts.Controller.Load
             this.view = evt.data as Transform;
             var monoBehaviour = this.contextView.GetComponent<ContextView>();
             this._bundleName = Utility.GetAssetBundlePath(this.vehicleModel.CurrentVehicle.Name);
+            // A download still running is stopped, so only the vehicle asked for last is created.
+            if (_loading)
+            {
+                monoBehaviour.StopCoroutine(_loadRoutine);
+            }
             // A bundle already in BundleMap is used straight away, so the vehicle is created
             // synchronously and no download happens.
             if (this.vehicleModel.BundleMap.ContainsKey(this._bundleName))
@@ -57,11 +66,7 @@ namespace Assets.Scripts.Controller.Load
             }
             else
             {
-                if (_loading)
-                {
-                    monoBehaviour.StopCoroutine(this.LoadCarModelWithWww(this._bundleName));
-                }
-                monoBehaviour.StartCoroutine(this.LoadCarModelWithWww(this._bundleName));
+                _loadRoutine = monoBehaviour.StartCoroutine(this.LoadCarModelWithWww(this._bundleName));
                 _loading = true;
             }
         }
@@ -78,10 +83,12 @@ namespace Assets.Scripts.Controller.Load
             using (var www = WWW.LoadFromCacheOrDownload(name, GameConfig.BundleVersion))
             {
                 yield return www;
-                // An error is thrown inside the coroutine, so OnLoadCompleted, CreateCar and
-                // Release are not reached for this load.
+                // The command is released and the flag cleared before the error is thrown inside
+                // the coroutine, so OnLoadCompleted and CreateCar are not reached for this load.
                 if (www.error != null)
                 {
+                    _loading = false;
+                    Release();
                     throw new System.Exception(www.error);
                 }
                 this.OnLoadCompleted(www.assetBundle);
@@ -137,10 +144,15 @@ namespace Assets.Scripts.Controller.Load
             _assetBundle = vehicleModel.BundleMap[_bundleName];
 
             GameObject car = _assetBundle.LoadAsset<GameObject>(vehicleModel.CurrentVehicle.Name);
-            // A bundle without a prefab of the vehicle's name leaves the current vehicle in place
-            // and returns without dispatching anything.
+            // A bundle without a prefab of the vehicle's name leaves the current vehicle in place;
+            // the loader is hidden and the command ends.
             if (car == null)
+            {
+                _loading = false;
+                dispatcher.Dispatch(ScreenEvent.HideLoader);
+                Release();
                 return;
+            }
 
             // The previous vehicle is destroyed immediately, so it is gone before the new one is
             // instantiated and stored in the model.

@@ -53,10 +53,11 @@ namespace Assets.Scripts.Controller.Load
             using (var www = WWW.LoadFromCacheOrDownload(name, GameConfig.BundleVersion))
             {
                 yield return www;
-                // An error is thrown inside the coroutine, so OnLoadCompleted and Release are not
-                // reached for this load.
+                // The command is released before the error is thrown inside the coroutine, so the
+                // start goes on and OnLoadCompleted is not reached for this load.
                 if (www.error != null)
                 {
+                    Release();
                     throw new Exception(www.error);
                 }
                 this.OnLoadCompleted(www.assetBundle);

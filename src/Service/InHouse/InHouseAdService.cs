@@ -114,6 +114,8 @@ namespace Assets.Scripts.Service.InHouse
 
                 if (www.error == null)
                 {
+                    var texture = www.texture;
+                    CurrentAd.Image = Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), new Vector2(0.5f, 0.5f));
                     CurrentAd.IsReady = true;
                 }
             }

@@ -69,14 +69,20 @@ namespace Assets.Scripts.View.Game.Control
             // is held, the pedal state is not read.
             if (Input.GetKeyDown(KeyCode.Space))
             {
-                _controller.brakeInput = 1;
+                if (_controller != null)
+                {
+                    _controller.brakeInput = 1;
+                }
 
                 dispatcher.Dispatch(GameEvent.Brake, true);
             }
 
             if (Input.GetKeyUp(KeyCode.Space))
             {
-                _controller.brakeInput = 0;
+                if (_controller != null)
+                {
+                    _controller.brakeInput = 0;
+                }
                 
                 dispatcher.Dispatch(GameEvent.Brake, false);
             }

@@ -83,13 +83,19 @@ namespace Assets.Scripts.View.Game.Control
             // Keyboard
             if (Input.GetKeyDown(KeyCode.S))
             {
-                _controller.throttleInput = -1f;
+                if (_controller != null)
+                {
+                    _controller.throttleInput = -1f;
+                }
                 dispatcher.Dispatch(GameEvent.Reverse, true);
             }
 
             if (Input.GetKeyUp(KeyCode.S))
             {
-                _controller.throttleInput = 0f;
+                if (_controller != null)
+                {
+                    _controller.throttleInput = 0f;
+                }
                 dispatcher.Dispatch(GameEvent.Reverse, false);
             }
 

@@ -60,12 +60,12 @@ namespace Assets.Scripts.View.Game.Control
                 return;
             }
 
-            if (Input.GetKey(KeyCode.A))
+            if (Input.GetKey(KeyCode.A) && _controller != null)
             {
                 _controller.steerInput = -1f;
             }
             // If A and D are both held, D is checked second and wins, giving 1.
-            if (Input.GetKey(KeyCode.D))
+            if (Input.GetKey(KeyCode.D) && _controller != null)
             {
                 _controller.steerInput = 1f;
             }

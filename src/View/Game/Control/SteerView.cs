@@ -2,8 +2,9 @@
  * On-screen steering wheel that turns with a dragged finger and springs back when released.
  * Pointer down records the touch angle and drag events update the touch position. Update turns the
  * change in angle around the wheel's center into rotation, clamped to plus or minus the configured
- * maximum. After the drag ends, the angle steps back to zero by a fixed amount each frame. Value
- * gives the angle as a fraction of the maximum, and SteerMediator passes it to the car.
+ * maximum. After the drag ends or the finger lifts, the angle steps back to zero by a fixed amount
+ * each frame. Value gives the angle as a fraction of the maximum, and SteerMediator passes it to
+ * the car.
  */
 using Assets.Scripts.Config;
 using strange.extensions.mediation.impl;
@@ -12,7 +13,7 @@ using UnityEngine.EventSystems;
 
 namespace Assets.Scripts.View.Game.Control
 {
-    public class SteerView : EventView, IPointerDownHandler, IDragHandler, IEndDragHandler
+    public class SteerView : EventView, IPointerDownHandler, IPointerUpHandler, IDragHandler, IEndDragHandler
     {
         public float Value
         {
@@ -142,6 +143,12 @@ namespace Assets.Scripts.View.Game.Control
         }
 
         public void OnEndDrag(PointerEventData data)
+        {
+            data.Use();
+            _isHold = false;
+        }
+
+        public void OnPointerUp(PointerEventData data)
         {
             data.Use();
             _isHold = false;

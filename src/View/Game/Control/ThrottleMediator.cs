@@ -83,7 +83,10 @@ namespace Assets.Scripts.View.Game.Control
             // Keyboard
             if (Input.GetKeyDown(KeyCode.W))
             {
-                _controller.throttleInput = 1f;
+                if (_controller != null)
+                {
+                    _controller.throttleInput = 1f;
+                }
 
                 dispatcher.Dispatch(GameEvent.Forward, true);
 
@@ -101,7 +104,10 @@ namespace Assets.Scripts.View.Game.Control
 
             if (Input.GetKeyUp(KeyCode.W))
             {
-                _controller.throttleInput = 0f;
+                if (_controller != null)
+                {
+                    _controller.throttleInput = 0f;
+                }
                 dispatcher.Dispatch(GameEvent.Forward, false);
             }
 
