@@ -128,14 +128,17 @@ namespace Tests
         {
             Game.Start();
             Game.Play(1);
-            // 35 s is under GoodTime 45, not BestTime 30: 2 stars, 50 for the first finish and 1 coin.
+            // 35 s is under GoodTime 45, not BestTime 30: 2 stars, 50 for the first finish (tracked as first) and 1 coin.
             Finish(35f, 1);
+            string Reason() => (string)Firebase.Analytics.FirebaseAnalytics.Events.Last(e => e.Name == "Level").Parameters[2].Value;
+            Assert.Equal("first", Reason());
             Assert.Equal(2, Stars());
             Assert.Equal("51", Game.Label("TotalCoinLabel"));
 
-            // Fewer stars than stored: no finish coins.
+            // Fewer stars than stored: no finish coins, and the finish is tracked as a replay.
             Retry();
             Finish(50f, 1);
+            Assert.Equal("replay", Reason());
             Assert.Equal(1, Stars());
             Assert.Equal("1", Game.Label("TotalCoinLabel"));
 
