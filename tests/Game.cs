@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -32,6 +33,12 @@ namespace Tests
         public static string Label(string name)
         {
             return GameObject.Find(name).GetComponent<UnityEngine.UI.Text>().text;
+        }
+
+        /// <summary>The screen or panel name that the last tracked screen event carries.</summary>
+        public static object LastScreen()
+        {
+            return UnityEngine.Analytics.Analytics.Events.Last(e => e.Name == "Screen").Data["name"];
         }
     }
 }

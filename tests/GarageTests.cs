@@ -19,7 +19,7 @@ namespace Tests
             Host.Run("click CarShopView OnBuyClick");
             Host.Run("click PurchasePanelView OnConfirmClick");
 
-            Assert.Equal("Panel: Purchase", UnityEngine.Analytics.Analytics.Events.Last(e => e.Name == "Screen").Data["name"]);
+            Assert.Equal("Panel: Purchase", Game.LastScreen());
             Assert.Equal("100", Game.Label("CoinLabel"));
             Assert.NotNull(GameObject.Find("CarPoint").transform.Find("truck"));
             Game.Play(1);
@@ -61,7 +61,7 @@ namespace Tests
             Host.Run("click CarShopView OnBuyClick");
 
             Assert.NotNull(GameObject.Find("AlertPanel"));
-            Assert.Equal("Panel: NotEnoughCoinWarning", UnityEngine.Analytics.Analytics.Events.Last(e => e.Name == "Screen").Data["name"]);
+            Assert.Equal("Panel: NotEnoughCoinWarning", Game.LastScreen());
             Assert.Null(GameObject.Find("PurchasePanel"));
             Assert.NotNull(GameObject.Find("CarPoint").transform.Find("jeep"));
         }

@@ -14,10 +14,10 @@ namespace Tests
             Game.Start();
             Host.Run("online");
             Host.Run("click GarageScreenView OnFreeCoinsClick");
-            Assert.Equal("Panel: WatchAd", UnityEngine.Analytics.Analytics.Events.Last(e => e.Name == "Screen").Data["name"]);
+            Assert.Equal("Panel: WatchAd", Game.LastScreen());
             Host.Run("click WatchAdPanelView OnConfirmClick");
 
-            Assert.Equal("Panel: Reward", UnityEngine.Analytics.Analytics.Events.Last(e => e.Name == "Screen").Data["name"]);
+            Assert.Equal("Panel: Reward", Game.LastScreen());
             Assert.Equal("150", Game.Label("CoinLabel"));
             Assert.Equal("150", Game.Label("DescriptionLabel"));
         }

@@ -73,7 +73,7 @@ namespace Tests
             Host.Run("click MusicControlView OnValueChanged 0");
             Host.Run("click QualitySelectorView OnNextClick");
             Host.Run("click SettingsScreenView OnControlsClick");
-            Assert.Equal("Panel: SelectControl", UnityEngine.Analytics.Analytics.Events.Last(e => e.Name == "Screen").Data["name"]);
+            Assert.Equal("Panel: SelectControl", Game.LastScreen());
             Host.Run("click SelectControlScreenView OnTypeBClick");
             Assert.Equal(0.3f, AudioListener.volume);
             Assert.Equal(2, QualitySettings.GetQualityLevel());
