@@ -2,6 +2,7 @@
  * A trigger in a level that tells its mediator, by Entered on its own dispatcher, when the car
  * tagged Player enters it. Other colliders are ignored.
  */
+using Assets.Scripts.Config;
 using JetBrains.Annotations;
 using strange.extensions.mediation.impl;
 using UnityEngine;
@@ -18,7 +19,7 @@ namespace Assets.Scripts.Entity
         [UsedImplicitly]
         private void OnTriggerEnter(Collider other)
         {
-            if (other.CompareTag("Player"))
+            if (other.CompareTag(GameConfig.PlayerTag))
             {
                 dispatcher.Dispatch(PlayerTriggerEvent.Entered);
             }

@@ -3,6 +3,7 @@
  * Player are ignored, and the reached flag makes StartTime fire once per instance however often
  * the player re-enters.
  */
+using Assets.Scripts.Config;
 using JetBrains.Annotations;
 using strange.extensions.context.api;
 using strange.extensions.dispatcher.eventdispatcher.api;
@@ -21,7 +22,7 @@ namespace Assets.Scripts.Entity
         [UsedImplicitly]
         void OnTriggerEnter(Collider other)
         {
-            if (!other.CompareTag("Player"))
+            if (!other.CompareTag(GameConfig.PlayerTag))
             {
                 return;
             }

@@ -2,6 +2,7 @@
  * Mirrors the timer starter: the first trigger entry by a collider tagged Player dispatches
  * StopTime on the context dispatcher. The reached flag ignores every later entry by this instance.
  */
+using Assets.Scripts.Config;
 using JetBrains.Annotations;
 using strange.extensions.context.api;
 using strange.extensions.dispatcher.eventdispatcher.api;
@@ -19,7 +20,7 @@ namespace Assets.Scripts.Entity
         
         [UsedImplicitly]void OnTriggerEnter(Collider other)
         {
-            if (!other.CompareTag("Player"))
+            if (!other.CompareTag(GameConfig.PlayerTag))
             {
                 return;
             }
