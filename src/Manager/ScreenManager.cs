@@ -103,7 +103,7 @@ namespace Assets.Scripts.Manager
             {
                 return;
             }
-            var newPanel =(GameObject) MonoBehaviour.Instantiate(panel);
+            var newPanel = MonoBehaviour.Instantiate(panel);
             // Passing false keeps the prefab's local position and size rather than preserving its
             // world placement under the new parent.
             newPanel.transform.SetParent(view.PanelContainer, false);
@@ -199,7 +199,7 @@ namespace Assets.Scripts.Manager
                     return;
 
                 }
-                var newScreen = (GameObject)Instantiate(screen);
+                var newScreen = Instantiate(screen);
                 newScreen.transform.SetParent(view.ScreenContainer, false);
 
                 newScreen.transform.localScale = Vector3.one;

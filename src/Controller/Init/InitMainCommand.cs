@@ -66,9 +66,9 @@ namespace Assets.Scripts.Controller.Init
                     break;
                 }
             }
-            // The Quality setting is cast to a quality level index, and the true argument also
+            // The Quality setting is the quality level index, and the true argument also
             // applies the changes that are costly to switch.
-            QualitySettings.SetQualityLevel((int)this.playerModel.Settings.Quality, true);
+            QualitySettings.SetQualityLevel(this.playerModel.Settings.Quality, true);
 
             // Play resumes at the last level the player reached rather than at the first level.
             levelModel.CurrentLevelIndex = this.playerModel.LastLevelIndex;

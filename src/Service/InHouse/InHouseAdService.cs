@@ -179,9 +179,7 @@ namespace Assets.Scripts.Service.InHouse
             var overrides = new XmlRootAttribute {ElementName = rootName, IsNullable = true};
 
             var serializer = new XmlSerializer(typeof (T), overrides);
-            var result = serializer.Deserialize(msInput) as T;
-
-            return result;
+            return serializer.Deserialize(msInput) as T;
         }
     }
 }
