@@ -29,8 +29,8 @@ namespace Assets.Scripts.Entity
             dots=new List<GameObject>();
             foreach (Transform child in transform)
             {
-                var subneme = child.gameObject.name.Split('_');
-                var dotIndex = int.Parse(subneme[0]);
+                var nameParts = child.gameObject.name.Split('_');
+                var dotIndex = int.Parse(nameParts[0]);
                 if (dotIndex<index)
                 {
                     child.gameObject.SetActive(true);
@@ -68,8 +68,8 @@ namespace Assets.Scripts.Entity
         {
             foreach (Transform child in transform)
             {
-                var subneme = child.gameObject.name.Split('_');
-                var dotIndex = int.Parse(subneme[0]);
+                var nameParts = child.gameObject.name.Split('_');
+                var dotIndex = int.Parse(nameParts[0]);
                 if (dotIndex <= index)
                 {
                     child.gameObject.SetActive(true);

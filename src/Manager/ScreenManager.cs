@@ -194,8 +194,8 @@ namespace Assets.Scripts.Manager
                 // just destroyed. In that case Current and Previous stay unchanged.
                 if (screen==null)
                 {
-                    var nex = screenModel.Current;
-                    ChangeScreen(ref nex);
+                    var current = screenModel.Current;
+                    ChangeScreen(ref current);
                     return;
 
                 }
@@ -228,8 +228,8 @@ namespace Assets.Scripts.Manager
                 // Any exception in the block is reported, and ChangeScreen is called again with
                 // whatever screenModel.Current holds at that moment.
                 trackingService.Error("Screen loading error.");
-                var prev = screenModel.Current;
-                ChangeScreen(ref prev);
+                var current = screenModel.Current;
+                ChangeScreen(ref current);
             }
             
         }

@@ -40,8 +40,8 @@ namespace Assets.Scripts.Controller.Game
             vehicleModel.ResetPositions(levelModel.LevelView.StartPoint);
             // Upgrades come from the player's stored record for the current vehicle, so upgrades
             // bought since the last start take effect on a retry.
-            var levelResultVo = playerModel.GetVehicleById(vehicleModel.CurrentVehicle.Id);
-            vehicleModel.SetUpgrades(levelResultVo);
+            var vehicleState = playerModel.GetVehicleById(vehicleModel.CurrentVehicle.Id);
+            vehicleModel.SetUpgrades(vehicleState);
             vehicleModel.SetCamera(vehicleModel.CameraMode);
             vehicleModel.Enable();
 

@@ -24,7 +24,7 @@ namespace Assets.Scripts.Controller.Load
     {
         private AssetBundle _assetBundle;
         private string _bundleName;
-        private Transform view;
+        private Transform _parent;
         /// <summary>
         /// Static, so the flag is shared by every instance of this command; it is set when a
         /// download starts and cleared in CreateCar or when the download fails.
@@ -50,7 +50,7 @@ namespace Assets.Scripts.Controller.Load
 
             // The payload is read with as, so a payload that is not a Transform gives null and the
             // vehicle is later parented at scene root.
-            this.view = evt.data as Transform;
+            this._parent = evt.data as Transform;
             var monoBehaviour = this.contextView.GetComponent<ContextView>();
             this._bundleName = Utility.GetAssetBundlePath(this.vehicleModel.CurrentVehicle.Name);
             // A download still running is stopped, so only the vehicle asked for last is created.
@@ -158,7 +158,7 @@ namespace Assets.Scripts.Controller.Load
             // instantiated and stored in the model.
             Object.DestroyImmediate(vehicleModel.Vehicle);
             var vehicle = Object.Instantiate(car);
-            vehicle.transform.SetParent(view);
+            vehicle.transform.SetParent(_parent);
             vehicle.transform.localPosition = Vector3.zero;
             vehicleModel.Vehicle = vehicle;
             sceneModel.CarLoaded = true;
@@ -169,7 +169,7 @@ namespace Assets.Scripts.Controller.Load
             dispatcher.Dispatch(ScreenEvent.HideLoader);
 
             _loading = false;
-            this.view = null;
+            this._parent = null;
             // Pairs with Retain in Execute and ends the command.
             Release();
         }

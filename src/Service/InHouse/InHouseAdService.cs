@@ -87,10 +87,10 @@ namespace Assets.Scripts.Service.InHouse
 
                     // Takes the document's second top-level node as the list root, which presumes
                     // a leading XML declaration; each child becomes one AdEntry.
-                    var rootNode = document.ChildNodes[1].ChildNodes;
-                    for (var i = 0; i < rootNode.Count; i++)
+                    var adNodes = document.ChildNodes[1].ChildNodes;
+                    for (var i = 0; i < adNodes.Count; i++)
                     {
-                        var node = rootNode.Item(i);
+                        var node = adNodes.Item(i);
                         _adList.Add(ConvertNode<AdEntry>(node, "ad"));
                     }
 
